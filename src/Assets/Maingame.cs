@@ -430,27 +430,27 @@ public partial class Maingame : MonoBehaviour
                     energyBall[0, i - 1, k - 1].GetComponent<EnergyObject>().direction = new Vector3(0, 0.96f, 0);
                 }//取相反数
                 //资助材料时及时增加
-                if (k == 1 && (GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] > 0 && GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] <= ((int)BlockInfo.blockType.diamondDrill) || GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] == 13)
-                     || k == 2 && (GameStatus.hasBlock[8, GameStatus.flowStartCol[i - 1] - 1] > 0 && GameStatus.hasBlock[8, GameStatus.flowStartCol[i - 1] - 1] <= ((int)BlockInfo.blockType.diamondDrill) || GameStatus.hasBlock[8, GameStatus.flowStartCol[i - 1] - 1] == 13))
+                if (k == 1 && (GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] > 0 && GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] <= ((int)BlockInfo.blockType.purify) || GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] == 13)
+                     || k == 2 && (GameStatus.hasBlock[8, GameStatus.flowStartCol[i - 1] - 1] > 0 && GameStatus.hasBlock[8, GameStatus.flowStartCol[i - 1] - 1] <= ((int)BlockInfo.blockType.purify) || GameStatus.hasBlock[8, GameStatus.flowStartCol[i - 1] - 1] == 13))
                 {
                     GameStatus.resourceCollected[8 * (k - 1), GameStatus.flowStartCol[i - 1] - 1, k - 1] += GameStatus.energyMultiple[k - 1, (GameStatus.currentWeather - 1)];
                 }//资助类，采集对应方块图示
-                else if (k == 1 && GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] == ((int)BlockInfo.blockType.sunRobber))
+                else if (k == 1 && GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] == ((int)BlockInfo.blockType.fire))
                 {
                     int blockId = GameStatus.blockList[GameStatus.getBlockId(1, GameStatus.flowStartCol[i - 1]) - 1].RobMultiple;
                     GameStatus.resourceCollected[0, GameStatus.flowStartCol[i - 1] - 1, 0] -= GameStatus.energyMultiple[k - 1, GameStatus.currentWeather - 1] * blockId;
                 }//掠夺类，消耗对应方块图示
-                else if (k == 2 && GameStatus.hasBlock[8, GameStatus.flowStartCol[i - 1] - 1] == ((int)BlockInfo.blockType.waterRobber))
+                else if (k == 2 && GameStatus.hasBlock[8, GameStatus.flowStartCol[i - 1] - 1] == ((int)BlockInfo.blockType.water))
                 {
                     int blockId = GameStatus.blockList[GameStatus.getBlockId(9, GameStatus.flowStartCol[i - 1]) - 1].RobMultiple;
                     GameStatus.resourceCollected[8, GameStatus.flowStartCol[i - 1] - 1, 1] -= GameStatus.energyMultiple[k - 1, GameStatus.currentWeather - 1] * blockId;
                 }//取用类，收集对应方块图示
 
-                if (k == 1 && GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] > 0 && GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] <= ((int)BlockInfo.blockType.diamondDrill))
+                if (k == 1 && GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] > 0 && GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] <= ((int)BlockInfo.blockType.purify))
                 {
                     doubleDivide(1, i, 1);
                 }//用于处理双胞胎方块：在流程开始前检查激活一次，以产生分裂方块
-                else if (k == 2 && GameStatus.hasBlock[8, GameStatus.flowStartCol[i - 1] - 1] > 0 && GameStatus.hasBlock[8, GameStatus.flowStartCol[i - 1] - 1] <= ((int)BlockInfo.blockType.diamondDrill))
+                else if (k == 2 && GameStatus.hasBlock[8, GameStatus.flowStartCol[i - 1] - 1] > 0 && GameStatus.hasBlock[8, GameStatus.flowStartCol[i - 1] - 1] <= ((int)BlockInfo.blockType.purify))
                 {
                     doubleDivide(1, i, 2);
                 }//用于处理双胞胎方块：在流程开始前检查激活一次，以产生分裂方块

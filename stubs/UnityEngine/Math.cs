@@ -92,6 +92,8 @@ namespace UnityEngine
 		public static float Min(float a, float b) { return a < b ? a : b; }
 		public static int Max(int a, int b) { return a > b ? a : b; }
 		public static float Max(float a, float b) { return a > b ? a : b; }
+		public static int Clamp(int v, int min, int max) { return v < min ? min : (v > max ? max : v); }
+		public static float Clamp(float v, float min, float max) { return v < min ? min : (v > max ? max : v); }
 	}
 
 	public static class Random

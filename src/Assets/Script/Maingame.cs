@@ -59,7 +59,7 @@ public partial class Maingame : MonoBehaviour
 
 	void titleDisplayUpdate()
 	{
-		if(GameStatus.currentSceneState == GameStatus.sceneState.titleMenu)
+		if(GameStatus.currentSceneState == GameStatus.sceneState.title)
 		{
 			for(int i = 1; i <= 5; i++)
 			{
@@ -172,7 +172,7 @@ public partial class Maingame : MonoBehaviour
 
 	void settingBtnDisplayUpdate()
 	{
-		if(GameStatus.currentSceneState == GameStatus.sceneState.titleMenu || GameStatus.currentSceneState == GameStatus.sceneState.playModeList || GameStatus.currentSceneState == GameStatus.sceneState.libraryList || GameStatus.currentSceneState == GameStatus.sceneState.pause || GameStatus.currentSceneState == GameStatus.sceneState.bankList)
+		if(GameStatus.currentSceneState == GameStatus.sceneState.title || GameStatus.currentSceneState == GameStatus.sceneState.playModeList || GameStatus.currentSceneState == GameStatus.sceneState.libraryList || GameStatus.currentSceneState == GameStatus.sceneState.pause || GameStatus.currentSceneState == GameStatus.sceneState.bankList)
 		{
 			settingBtnUI.GetComponent<SpriteRenderer>().color = new Color(1.0f,1.0f,1.0f,1.0f);
 		}

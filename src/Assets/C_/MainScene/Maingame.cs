@@ -791,7 +791,7 @@ public partial class Maingame : MonoBehaviour
     /// </summary>
     private void backgroundMoving()
     {
-        if (GameStatus.currentSceneState == GameStatus.sceneState.home ||
+        if (GameStatus.currentSceneState == GameStatus.sceneState.title ||
             GameStatus.currentSceneState == GameStatus.sceneState.dictionaryList ||
             GameStatus.currentSceneState == GameStatus.sceneState.dictionaryText ||
             GameStatus.currentSceneState == GameStatus.sceneState.stageList ||

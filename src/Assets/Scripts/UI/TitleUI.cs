@@ -10,7 +10,7 @@ public class TitleUI : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(GameStatus.currentSceneState == GameStatus.sceneState.firstPage) {
+		if(GameStatus.currentSceneState == GameStatus.sceneState.title) {
 			GetComponent<SpriteRenderer>().color=new Color(1.0f,1.0f,1.0f,1.0f);
 		}
 		else
