@@ -15,6 +15,7 @@ static class Player
 	static GUITexts guiTexts;
 	static float frameTime = 1f / 30f;
 	static bool quit;
+	static int held = -1;
 	static List<GUIDrawn> lastFrame = new List<GUIDrawn>();
 
 	static int Main(string[] args)
@@ -49,6 +50,8 @@ static class Player
 				continue;
 			}
 			string[] arg = word.Length > 1 ? word[1].Split(' ') : new string[0];
+			if (word[0] != "screen")
+				Release();
 			switch (word[0])
 			{
 				case "click": Press(0, arg, 0f); break;
@@ -63,6 +66,7 @@ static class Player
 				default: Console.WriteLine("unknown command: " + line); break;
 			}
 		}
+		Release();
 		Console.WriteLine("[player] end");
 		return 0;
 	}
@@ -72,7 +76,8 @@ static class Player
 		return float.Parse(s, CultureInfo.InvariantCulture);
 	}
 
-	// Press a button at X Y, hold it for some seconds, release it on the next frame.
+	// Press a button at X Y and hold it for some seconds. A click is released on the next frame; a hold is
+	// released before the next command other than `screen`, so that `screen` shows what holding draws.
 	static void Press(int button, string[] arg, float seconds)
 	{
 		Input.mousePosition = new Vector3(Number(arg[0]), Number(arg[1]), 0f);
@@ -84,8 +89,19 @@ static class Player
 			Input.mouseHeld[button] = true;
 			Frame();
 		}
-		Input.mouseUp[button] = true;
-		Frame();
+		held = button;
+		if (seconds <= 0f)
+			Release();
+	}
+
+	static void Release()
+	{
+		if (held >= 0)
+		{
+			Input.mouseUp[held] = true;
+			held = -1;
+			Frame();
+		}
 	}
 
 	static void Frame()
