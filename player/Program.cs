@@ -15,6 +15,7 @@ static class Player
 	static GUITexts guiTexts;
 	static float frameTime = 1f / 30f;
 	static bool quit;
+	static bool pressed; // the left button kept down by "press" through "wait" and "screen"
 	static List<GUIDrawn> lastFrame = new List<GUIDrawn>();
 
 	static int Main(string[] args)
@@ -49,12 +50,19 @@ static class Player
 				continue;
 			}
 			string[] arg = word.Length > 1 ? word[1].Split(' ') : new string[0];
+			if (pressed && word[0] != "wait" && word[0] != "screen")
+			{
+				pressed = false;
+				Input.mouseUp[0] = true;
+				Frame();
+			}
 			switch (word[0])
 			{
 				case "click": Press(0, arg, 0f); break;
 				case "rclick": Press(1, arg, 0f); break;
 				case "mclick": Press(2, arg, 0f); break;
 				case "hold": Press(0, arg, Number(arg[2])); break;
+				case "press": Input.mousePosition = new Vector3(Number(arg[0]), Number(arg[1]), 0f); Input.mouseDown[0] = pressed = true; Frame(); break;
 				case "type": GUI.typedText = word.Length > 1 ? word[1] : ""; Frame(); break;
 				case "key": Input.keysDown.Add(KeyCode.Escape); Frame(); break;
 				case "wait": for (float t = 0f; t < Number(arg[0]) && !quit; t += frameTime) Frame(); break;
@@ -94,6 +102,7 @@ static class Player
 		{
 			return;
 		}
+		Input.mouseHeld[0] |= pressed;
 		Time.deltaTime = frameTime;
 		Time.time += frameTime;
 		Time.frameCount++;

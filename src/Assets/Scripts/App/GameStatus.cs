@@ -125,7 +125,7 @@ public static class GameStatus {
 	public static int orderAttackStepId = 1;
 	public static int currentEnemyInfoPage = 1;
 	public static int EnemyInfoPageCount {
-		get { return Mathf.Max(1, Mathf.CeilToInt(enemyInfoList.Count / 6f)); }
+		get { return Mathf.CeilToInt(enemyInfoList.Count / 6f); }
 	}
 	public static bool isManualOrder = false;
 	public static bool orderSettingChanged = false;
@@ -739,14 +739,14 @@ public static class GameStatus {
 			}
 		}
 		int count = 0;
+		errorMsgType? refusal = null;
 		for(orderAttackStepId = 1; orderAttackStepId <= targets.Count; orderAttackStepId++) {
 			int id = getBlockId(targets[orderAttackStepId-1]);
 			if(id == 0) {
 				continue;
 			}
-			errorMsgType? refusal = skillRefusal(k, id);
+			refusal = skillRefusal(k, id);
 			if(refusal == errorMsgType.notEnoughMoney || refusal == errorMsgType.noSkill) {
-				printErrorInfoBullet(refusal.Value);
 				break;
 			}
 			if(refusal == null) {
@@ -756,6 +756,14 @@ public static class GameStatus {
 		}
 		if(count > 0) {
 			playSound(1);
+		}
+		// 钱或技能不够时说明原因；一只也没打到时（都已攻击过、无法友化）也说明
+		if(refusal != null && (count == 0 || refusal == errorMsgType.notEnoughMoney || refusal == errorMsgType.noSkill)) {
+			printErrorInfoBullet(refusal.Value);
+		}
+		// 长按群攻后抬起手指，不再算作点击棋盘
+		if(mode == 2) {
+			longPushJustUsed = true;
 		}
 		isToHideShineCell = true;
 		currentSceneState = sceneState.night;
@@ -803,9 +811,9 @@ public static class GameStatus {
 		} else if(attribute == 1) {
 			compare = (a, b) => a.HpPct.CompareTo(b.HpPct);
 		} else if(attribute == 2) {
-			compare = (a, b) => b.CurrentDivideBar.CompareTo(a.CurrentDivideBar);
+			compare = (a, b) => (b.DivideSpd + b.CurrentDivideBar).CompareTo(a.DivideSpd + a.CurrentDivideBar);
 		} else {
-			compare = (a, b) => b.CurrentSkillBar.CompareTo(a.CurrentSkillBar);
+			compare = (a, b) => (b.SkillSpd + b.CurrentSkillBar).CompareTo(a.SkillSpd + a.CurrentSkillBar);
 		}
 		List<BlockInfo> sorted = new List<BlockInfo>();
 		foreach(BlockInfo block in order) {

@@ -806,7 +806,7 @@ public class BlockInfo {
 		{
 			str += "您";
 		}
-		GameStatus.textBulletList.Add(new TextBullet(str + "对" + GameStatus.blockName[(int)type-1] + "释放了【减速】技能，" + GameStatus.blockName[(int)type-1] + "的速度降低了" + (100-spdPct()*100) + "%",GameStatus.getBulletTextRect(26+str.Length),new Color(0,0,0),80f));
+		GameStatus.textBulletList.Add(new TextBullet(str + "对" + GameStatus.blockName[(int)type-1] + "释放了【减速】技能，" + GameStatus.blockName[(int)type-1] + "的速度降低了" + Mathf.RoundToInt(100-spdPct()*100) + "%",GameStatus.getBulletTextRect(26+str.Length),new Color(0,0,0),80f));
 		// 技能带来的攻击标记的改变（绘制在自己身上）。
 		int siteCol = 0;// 记录遭受攻击的方块占据的左上总最大尺寸中的格子的列，用于方便计算，注意siteCol的值从1开始。
 		int siteRow = 0;// 记录遭受攻击的方块占据的左上总最大尺寸中的格子的行，用于方便计算，注意siteRow的值从1开始。
