@@ -177,6 +177,14 @@ public class AttackTests
 		Assert.Contains("label (400,20) 53", screens[1]);
 		Assert.Contains("该病怪今晚已经被攻击过了", screens[2]);
 		Assert.Contains("label (400,20) 53", screens[2]);
+
+		// by split order: the slowed 风病怪 at (4,4) splits last of the ten (next turn 60/100, the others 100/100)
+		string split = PlayerRun.LastScreen(PlayerRun.Run(Stage(Stage4_1) + Put(3, 6, 2) + Cell(4, 4) + Attack + Skill(3)
+			+ Cell(2, 3) + Attack + "rclick 270 432\nclick 153 880\nscreen\n"));
+		Assert.Contains("按分裂先后", split);
+		Assert.Contains("正序", split);
+		Assert.Contains("label (318,441) N.D:60/100", split);
+		Assert.Contains("label (318,384) 10", split);
 	}
 
 	[Fact]
