@@ -1975,6 +1975,11 @@ public partial class Maingame : MonoBehaviour
 						if (MapBank.myMap.stageList[GameStatus.currentStage - 1].isEndlessMode)
 						{
 							GameStatus.updateRankList();
+							if (GameStatus.prepareToDeleteCurrentTempRecord)
+							{
+								GameStatus.prepareToDeleteCurrentTempRecord = false;
+								GameRecordBank.recList.RemoveAt(GameRecordBank.recList.Count - 1);
+							}
 							GameStatus.currentSceneState = GameStatus.sceneState.rankList;
 						}
 						else if (GameRecordBank.recList[GameRecordBank.recList.Count - 1].isWin)
@@ -2011,6 +2016,7 @@ public partial class Maingame : MonoBehaviour
 								GameStatus.prepareToDeleteCurrentTempRecord = false;
 								GameRecordBank.recList.RemoveAt(GameRecordBank.recList.Count - 1);
 							}
+							GameStatus.saveCurrentGameSlotState();
 							GameStatus.currentSceneState = GameStatus.sceneState.stageList;
 						}
 					}

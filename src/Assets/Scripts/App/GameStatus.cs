@@ -207,16 +207,18 @@ public static class GameStatus {
 			if(PlayerPrefs.HasKey("holyBookWatchState")) {
 				GameBookBank.loadWatchStateListFromXml(PlayerPrefs.GetString("holyBookWatchState", string.Empty));
 			}
+			if(PlayerPrefs.GetInt("isInGame", 0) == 1) {
+				GameRecordBank.recList.Add(new GameRecord(string.Empty, string.Empty, string.Empty, 0));
+				loadGameInProgress();
+				if(wrongOrNoneTempRecord) {
+					GameRecordBank.recList.RemoveAt(GameRecordBank.recList.Count-1);
+				}
+			} else {
+				currentSceneState = sceneState.localDataWarning;
+			}
 		} catch(System.Exception e) {
 			shantuiStr = "存档无法读取（" + e.Message + "）";
 			currentSceneState = sceneState.shantui;
-			return;
-		}
-		if(PlayerPrefs.GetInt("isInGame", 0) == 1) {
-			GameRecordBank.recList.Add(new GameRecord(string.Empty, string.Empty, string.Empty, 0));
-			loadGameInProgress();
-		} else {
-			currentSceneState = sceneState.localDataWarning;
 		}
 	}
 
@@ -283,6 +285,10 @@ public static class GameStatus {
 		} catch {
 			wrongOrNoneTempRecord = true;
 		}
+		yesterdayLayoutSaved = false;
+		calcEnemyTypeCount(false);
+		refreshSkillOrderSetting();
+		refreshSkillOrderList();
 		isNight = true;
 		currentSceneState = sceneState.night;
 	}
@@ -327,7 +333,7 @@ public static class GameStatus {
 				break;
 			}
 		}
-		PlayerPrefs.SetString("rankList", slotStatus.RankListXmlString);
+		saveCurrentGameSlotState();
 	}
 	#endregion
 
@@ -872,6 +878,9 @@ public static class GameStatus {
 				if(!isInRecordPlayingMode) {
 					GameRecordBank.recList[GameRecordBank.recList.Count-1].recDayList.Add(new GameRecordDay());
 				}
+			}
+			if(isInRecordPlayingMode) {
+				currentRecordStepId = 0;	// 回放：从九天后那天的第1步读起（调用处会再加1）
 			}
 			currentDay += 9;
 			break;

@@ -1,0 +1,157 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Xunit;
+
+// Issue 5: a game kept across launches, restart from tonight, the endless mode with its deals and rank list.
+public class KeepTests
+{
+	// Title (after the first launch's warning) → 开始游戏 → 无尽模式 → its page → the first night.
+	const string Endless = "click 270 480\nclick 270 390\nclick 270 290\nclick 270 480\nwait 1\n";
+	// → 主线关卡 → 1-1 → its page → the first night.
+	const string Stage1 = "click 270 480\nclick 270 390\nclick 270 390\nclick 60 770\nclick 270 480\nwait 1\n";
+	// Pause → 中断游戏 → 中断游戏并退出.
+	const string Interrupt = "click 59 920\nclick 270 290\nclick 270 410\n";
+	// Pause → 重新开始 → 从当天晚上开始.
+	const string RestartTonight = "click 59 920\nclick 270 200\nclick 270 440\nwait 0.5\n";
+
+	// n days: 天亮, the day, then clicks through the dusk pages (beside the board, so a night ignores them).
+	static string Days(int n, int clicks)
+	{
+		string day = "click 282 920\nwait 9\n" + string.Concat(Enumerable.Repeat("click 10 920\nwait 0.2\n", clicks)) + "wait 2\n";
+		return string.Concat(Enumerable.Repeat(day, n));
+	}
+
+	// Seed 8 reaches day 3's dream with 124 resources; the click opens the five deals.
+	static string Dream = Endless + Days(3, 4) + "click 270 480\n";
+
+	static string[] Sprites(string screen)
+	{
+		return screen.Split('\n').Where(l => l.StartsWith("sprite blockList")).OrderBy(l => l).ToArray();
+	}
+
+	// Replaces (or drops, when null) one saved string in the prefs file: a line a key, its type, key and value in base64.
+	static void SetSaved(string prefs, string key, string value)
+	{
+		string k = Convert.ToBase64String(Encoding.UTF8.GetBytes(key));
+		var lines = File.ReadAllLines(prefs).Where(l => l.Split('\t')[1] != k).ToList();
+		if (value != null)
+			lines.Add("s\t" + k + "\t" + Convert.ToBase64String(Encoding.UTF8.GetBytes(value)));
+		File.WriteAllLines(prefs, lines);
+	}
+
+	[Fact]
+	public void InterruptedGameResumesAtTheNightAsItBegan()
+	{
+		string prefs = PlayerRun.NewPrefs();
+		string first = PlayerRun.Run(Endless + "screen\nclick 78 816\nclick 174 624\nwait 0.5\nscreen\n" + Interrupt + "screen\n", prefs);
+		string began = first.Substring(0, first.IndexOf("---\n") + 4);
+		Assert.Contains("label (400,20) 73", PlayerRun.LastScreen(first));
+		Assert.Equal(2, first.Split("--- screen").Length - 1);
+
+		string resumed = PlayerRun.Run("screen\n" + Days(1, 0) + "screen\n", prefs);
+		string night = resumed.Substring(0, resumed.IndexOf("---\n") + 4);
+		Assert.Contains("label (400,20) 100", night);
+		Assert.Contains("明日", night);
+		Assert.Equal(Sprites(began), Sprites(night));
+		Assert.Contains("第1天总获取资源", resumed);
+
+		// the record missing: the title; the saved game unreadable: the 兼容性BUG screen
+		string missing = PlayerRun.NewPrefs();
+		File.Copy(prefs, missing);
+		SetSaved(missing, "tempRecord", null);
+		Assert.Contains("开 始 游 戏", PlayerRun.LastScreen(PlayerRun.Run("screen\n", missing)));
+		SetSaved(prefs, "blockList", "<blockList><block>");
+		Assert.Contains("检测到兼容性BUG：存档无法读取", PlayerRun.LastScreen(PlayerRun.Run("screen\n", prefs)));
+	}
+
+	[Fact]
+	public void RestartFromTonightUndoesTheNight()
+	{
+		string output = PlayerRun.Run(Stage1 + "click 78 816\nclick 174 624\nwait 0.5\n" + Days(1, 3)
+			+ "screen\nclick 174 816\nclick 270 624\nwait 0.5\nscreen\n" + RestartTonight + "screen\n");
+		string[] screens = output.Split("--- screen");
+		Assert.Contains("label (400,20) 27", screens[1]);
+		Assert.Contains("blockList[1](Clone)", screens[2]);
+		Assert.Contains("label (400,20) 27", screens[3]);
+		Assert.DoesNotContain("blockList[1](Clone)", screens[3]);
+		Assert.Equal(Sprites(screens[1]), Sprites(screens[3]));
+	}
+
+	[Fact]
+	public void EndlessDreamOffersTheDealsAndCannotRestart()
+	{
+		string output = PlayerRun.Run(Endless + Days(3, 4) + "screen\nclick 270 480\nscreen\nclick 20 500\nscreen\nclick 59 920\nclick 270 200\nscreen\nclick 270 480\nscreen\n", null, 8);
+		string[] screens = output.Split("--- screen");
+		Assert.Contains("大树做了一个奇怪的梦", screens[1]);
+		foreach (string deal in new[] { ">> 获得经验值10", ">> 时间前进9天", ">> 召唤暴晒或暴雨天气", ">> 召唤雪天", ">> 召唤晴、雨或多云天气" })
+			Assert.Contains(deal, screens[2]);
+		Assert.Contains("消耗：100\n", screens[2]);
+		Assert.Contains("消耗：30\n", screens[2]);
+		Assert.Contains("label (400,20) 124", screens[3]);
+		Assert.DoesNotContain("消耗", screens[3]);
+		Assert.Contains("无尽模式无法重新开始", screens[4]);
+		Assert.Contains("累积耗时", screens[5]);
+	}
+
+	// Seed 8: the nine days bought on day 3, the board fills on day 20 after 19 seconds of thought.
+	[Fact]
+	public void EndlessRunEndsOnTheRankListAndKeepsItsPlace()
+	{
+		string prefs = PlayerRun.NewPrefs();
+		string run = Dream + "click 270 528\nwait 0.5\n" + Days(9, 5) + "screen\nclick 270 50\nscreen\nclick 140 240\nscreen\nclick 270 480\nscreen\n";
+		string[] screens = PlayerRun.Run(run, prefs, 8).Split("--- screen");
+		Assert.Contains("所有空间被占满了", screens[1]);
+		Assert.Contains("是否保存本关录像", screens[2]);
+		string rank = screens[3];
+		Assert.Contains("无尽模式排行榜", rank);
+		// place 9 (20 days before 30 days' 8th), drawn last as the highlighted row
+		Assert.Contains("label (80,768) 10\nlabel (200,768) 20\nlabel (360,768) 10'0''00\nlabel (80,704) 9\nlabel (200,704) 20\nlabel (360,704) 0'19''00\n", rank);
+		Assert.Contains("开 始 游 戏", screens[4]);
+
+		// the same run again: equal days and time rank after it, before the slower 20 days, which drops out
+		rank = PlayerRun.Run(run, prefs, 8).Split("--- screen")[3];
+		Assert.Contains("label (80,704) 9\nlabel (200,704) 20\nlabel (360,704) 0'19''00\n", rank);
+		Assert.Contains("label (80,768) 10\nlabel (200,768) 20\nlabel (360,768) 0'19''00\n", rank);
+		Assert.DoesNotContain("10'0''00", rank);
+
+		// the next launch: no game to resume; 参考资料 → 排行榜 keeps both places
+		string next = PlayerRun.LastScreen(PlayerRun.Run("screen\nclick 270 480\nclick 270 200\nclick 270 290\nscreen\n", prefs, 8));
+		Assert.Contains("label (200,640) 30\n", next);
+		Assert.Contains("label (360,704) 0'19''00\n", next);
+		Assert.Contains("label (360,768) 0'19''00\n", next);
+	}
+
+	// Each deal as bought on day 3 with 124 resources (tree level 1): what it does and what it costs.
+	[Theory]
+	[InlineData(624, "label (400,20) 24", "树经验：10/20")]
+	[InlineData(528, "label (400,20) 24", "当前天数：12")]
+	[InlineData(430, "label (400,20) 74", "weatherList[0]")]
+	[InlineData(336, "label (400,20) 74", "寒流袭来")]
+	[InlineData(240, "label (400,20) 94", "weatherList[3]")]
+	public void EachDealDoesWhatItSaysAndIsPaid(int y, string money, string effect)
+	{
+		string output = PlayerRun.Run(Dream + "click 270 " + y + "\nwait 0.2\nscreen\nclick 59 920\nscreen\n", null, 8);
+		string[] screens = output.Split("--- screen");
+		Assert.Contains(money, screens[1]);
+		Assert.Contains(effect, screens[1] + screens[2]);
+		Assert.Contains("当前关卡：无尽", screens[2]);
+	}
+
+	// A save holds the night of a bought deal: day, money, tree, weather, think time and board come back.
+	[Fact]
+	public void SaveHoldsTheNightAfterADeal()
+	{
+		string prefs = PlayerRun.NewPrefs();
+		string before = PlayerRun.LastScreen(PlayerRun.Run(Dream + "click 270 240\nwait 0.2\nscreen\n" + Interrupt, prefs, 8));
+		string after = PlayerRun.Run("screen\nclick 59 920\nscreen\n", prefs, 8);
+		string night = after.Split("--- screen")[1];
+		Assert.Contains("label (400,20) 94", night);
+		string weather = before.Split('\n').First(l => l.Contains("weatherList"));
+		Assert.Contains(weather, night);
+		Assert.Equal(Sprites(before), Sprites(night));
+		Assert.Contains("累积耗时：0'", night);
+		Assert.Contains("当前天数：3", PlayerRun.LastScreen(after));
+	}
+}
