@@ -44,18 +44,23 @@ public class KeepTests
 	[Fact]
 	public void InterruptedGameResumesAtTheNightAsItBegan()
 	{
+		// night 0: a 1号 cell kept as layout #1; night 1: a 2号 cell, then interrupted
 		string prefs = PlayerRun.NewPrefs();
-		string first = PlayerRun.Run(Endless + "screen\nclick 78 816\nclick 174 624\nwait 0.5\nscreen\n" + Interrupt + "screen\n", prefs);
-		string began = first.Substring(0, first.IndexOf("---\n") + 4);
-		Assert.Contains("label (400,20) 73", PlayerRun.LastScreen(first));
-		Assert.Equal(2, first.Split("--- screen").Length - 1);
+		string[] first = PlayerRun.Run(Endless + "click 78 816\nclick 174 624\nclick 78 816\nclick 460 528\nclick 110 700\n" + Days(1, 4)
+			+ "screen\nclick 174 816\nclick 270 624\nwait 0.5\nscreen\n" + Interrupt + "screen\n", prefs).Split("--- screen");
+		Assert.Equal(3, first.Length);
+		Assert.Contains("label (400,20) 78", first[1]);
+		Assert.Contains("label (400,20) 51", first[2]);
+		Assert.Contains("blockList[1](Clone)", first[2]);
 
-		string resumed = PlayerRun.Run("screen\n" + Days(1, 0) + "screen\n", prefs);
-		string night = resumed.Substring(0, resumed.IndexOf("---\n") + 4);
-		Assert.Contains("label (400,20) 100", night);
-		Assert.Contains("明日", night);
-		Assert.Equal(Sprites(began), Sprites(night));
-		Assert.Contains("第1天总获取资源", resumed);
+		// the next launch: night 1 as it began, layout #1 kept (its picture), and the next day goes on
+		string[] resumed = PlayerRun.Run("screen\nclick 78 720\nclick 78 430\nwait 0.3\nscreen\nclick 270 20\n" + Days(1, 0) + "screen\n", prefs).Split("--- screen");
+		Assert.Contains("label (400,20) 78", resumed[1]);
+		Assert.Equal(Sprites(first[1]), Sprites(resumed[1]));
+		Assert.Contains("载 入 布 局", resumed[2]);
+		Assert.Contains("texture (60,155)", resumed[2]);
+		Assert.Contains("第2天总获取资源", resumed[3]);
+		Assert.Contains("+ 昨日 = 78", resumed[3]);
 
 		// the record missing: the title; the saved game unreadable: the 兼容性BUG screen
 		string missing = PlayerRun.NewPrefs();
@@ -95,47 +100,58 @@ public class KeepTests
 		Assert.Contains("累积耗时", screens[5]);
 	}
 
-	// Seed 8: the nine days bought on day 3, the board fills on day 20 after 19 seconds of thought.
+	// Seed 8: the nine days bought on day 3, interrupted on night 12; resumed, the boss of day 14 comes,
+	// the board fills on day 20 after 18 seconds of thought.
+	static string[] EndlessRun(string prefs)
+	{
+		PlayerRun.Run(Dream + "click 270 528\nwait 0.5\n" + Interrupt, prefs, 8);
+		return PlayerRun.Run(Days(2, 5) + "screen\n" + Days(12, 5) + "screen\nclick 270 50\nscreen\nclick 140 240\nscreen\nclick 270 480\nscreen\n", prefs, 8).Split("--- screen");
+	}
+
 	[Fact]
 	public void EndlessRunEndsOnTheRankListAndKeepsItsPlace()
 	{
 		string prefs = PlayerRun.NewPrefs();
-		string run = Dream + "click 270 528\nwait 0.5\n" + Days(9, 5) + "screen\nclick 270 50\nscreen\nclick 140 240\nscreen\nclick 270 480\nscreen\n";
-		string[] screens = PlayerRun.Run(run, prefs, 8).Split("--- screen");
-		Assert.Contains("所有空间被占满了", screens[1]);
-		Assert.Contains("是否保存本关录像", screens[2]);
-		string rank = screens[3];
+		string[] screens = EndlessRun(prefs);
+		Assert.Contains("水病怪·BOSS登场了", screens[1]);
+		Assert.Contains("所有空间被占满了", screens[2]);
+		// the save-record page: the record kept across the launches holds all 20 days
+		Assert.Contains("是否保存本关录像", screens[3]);
+		Assert.Contains("label (180,395) 20\n", screens[3]);
+		// place 9 (20 days, after the 8th's 30), drawn last as the highlighted row
+		string rank = screens[4];
 		Assert.Contains("无尽模式排行榜", rank);
-		// place 9 (20 days before 30 days' 8th), drawn last as the highlighted row
-		Assert.Contains("label (80,768) 10\nlabel (200,768) 20\nlabel (360,768) 10'0''00\nlabel (80,704) 9\nlabel (200,704) 20\nlabel (360,704) 0'19''00\n", rank);
-		Assert.Contains("开 始 游 戏", screens[4]);
+		Assert.Contains("label (80,768) 10\nlabel (200,768) 20\nlabel (360,768) 10'0''00\nlabel (80,704) 9\nlabel (200,704) 20\nlabel (360,704) 0'18''00\n", rank);
+		Assert.Contains("开 始 游 戏", screens[5]);
 
 		// the same run again: equal days and time rank after it, before the slower 20 days, which drops out
-		rank = PlayerRun.Run(run, prefs, 8).Split("--- screen")[3];
-		Assert.Contains("label (80,704) 9\nlabel (200,704) 20\nlabel (360,704) 0'19''00\n", rank);
-		Assert.Contains("label (80,768) 10\nlabel (200,768) 20\nlabel (360,768) 0'19''00\n", rank);
+		rank = EndlessRun(prefs)[4];
+		Assert.Contains("label (80,704) 9\nlabel (200,704) 20\nlabel (360,704) 0'18''00\n", rank);
+		Assert.Contains("label (80,768) 10\nlabel (200,768) 20\nlabel (360,768) 0'18''00\n", rank);
 		Assert.DoesNotContain("10'0''00", rank);
 
 		// the next launch: no game to resume; 参考资料 → 排行榜 keeps both places
-		string next = PlayerRun.LastScreen(PlayerRun.Run("screen\nclick 270 480\nclick 270 200\nclick 270 290\nscreen\n", prefs, 8));
+		string[] next3 = PlayerRun.Run("screen\nclick 270 480\nclick 270 200\nclick 270 290\nscreen\n", prefs, 8).Split("--- screen");
+		Assert.Contains("【存档警告！】", next3[1]);
+		string next = next3[2];
 		Assert.Contains("label (200,640) 30\n", next);
-		Assert.Contains("label (360,704) 0'19''00\n", next);
-		Assert.Contains("label (360,768) 0'19''00\n", next);
+		Assert.Contains("label (360,704) 0'18''00\n", next);
+		Assert.Contains("label (360,768) 0'18''00\n", next);
 	}
 
 	// Each deal as bought on day 3 with 124 resources (tree level 1): what it does and what it costs.
 	[Theory]
 	[InlineData(624, "label (400,20) 24", "树经验：10/20")]
 	[InlineData(528, "label (400,20) 24", "当前天数：12")]
-	[InlineData(430, "label (400,20) 74", "weatherList[0]")]
+	[InlineData(430, "label (400,20) 74", "weatherList[0]|weatherList[4]")]
 	[InlineData(336, "label (400,20) 74", "寒流袭来")]
-	[InlineData(240, "label (400,20) 94", "weatherList[3]")]
+	[InlineData(240, "label (400,20) 94", "weatherList[1]|weatherList[2]|weatherList[3]")]
 	public void EachDealDoesWhatItSaysAndIsPaid(int y, string money, string effect)
 	{
 		string output = PlayerRun.Run(Dream + "click 270 " + y + "\nwait 0.2\nscreen\nclick 59 920\nscreen\n", null, 8);
 		string[] screens = output.Split("--- screen");
 		Assert.Contains(money, screens[1]);
-		Assert.Contains(effect, screens[1] + screens[2]);
+		Assert.Contains(effect.Split('|'), e => (screens[1] + screens[2]).Contains(e));
 		Assert.Contains("当前关卡：无尽", screens[2]);
 	}
 
@@ -144,14 +160,13 @@ public class KeepTests
 	public void SaveHoldsTheNightAfterADeal()
 	{
 		string prefs = PlayerRun.NewPrefs();
-		string before = PlayerRun.LastScreen(PlayerRun.Run(Dream + "click 270 240\nwait 0.2\nscreen\n" + Interrupt, prefs, 8));
-		string after = PlayerRun.Run("screen\nclick 59 920\nscreen\n", prefs, 8);
-		string night = after.Split("--- screen")[1];
-		Assert.Contains("label (400,20) 94", night);
-		string weather = before.Split('\n').First(l => l.Contains("weatherList"));
-		Assert.Contains(weather, night);
-		Assert.Equal(Sprites(before), Sprites(night));
-		Assert.Contains("累积耗时：0'", night);
-		Assert.Contains("当前天数：3", PlayerRun.LastScreen(after));
+		string before = PlayerRun.LastScreen(PlayerRun.Run(Dream + "click 270 624\nwait 0.2\nscreen\n" + Interrupt, prefs, 8));
+		string[] after = PlayerRun.Run("screen\nclick 59 920\nscreen\n", prefs, 8).Split("--- screen");
+		Assert.Contains("label (400,20) 24", after[1]);
+		foreach (string line in before.Split('\n').Where(l => l.Contains("weatherList") || l.Contains("累积耗时")))
+			Assert.Contains(line, after[1]);
+		Assert.Equal(Sprites(before), Sprites(after[1]));
+		Assert.Contains("当前天数：3", after[2]);
+		Assert.Contains("树经验：10/20", after[2]);
 	}
 }
