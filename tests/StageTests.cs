@@ -71,7 +71,7 @@ public class StageTests
 	}
 
 	// 1-1 won: two 1号 cells, four days, then a sale crosses 100
-	const string WinOneOne = "click 270 816\nclick 174 624\n" + Day + "click 174 816\nclick 174 624\n" + Day + Day + Day + "click 270 816\nclick 366 528\nwait 1\n";
+	static readonly string WinOneOne = Put(1, 1, 3) + Day + Put(1, 1, 2) + Day + Day + Day + Pad(1, 3, 2, 4) + "wait 1\n";
 
 	[Fact]
 	public void StartAStage()
@@ -146,7 +146,7 @@ public class StageTests
 		string toTitle = Pause + "click 270 290\nclick 270 520\nclick 270 390\nclick 270 390\n";
 		string output = Run(Cheat() + Start(3) + Cell(1, 1) + "hold 174 624 1.2\n"
 			+ Pad(5, 1, 2, 5) + "click 110 700\n" + Pad(5, 1, 2, 5) + "click 430 150\nclick 270 300\n"
-			+ Pad(5, 1, 1, 1) + "screen\n" + Pad(5, 1, 2, 1) + "click 430 150\nscreen\n"
+			+ Pad(5, 1, 1, 1) + "screen\n" + Put(2, 5, 1) + Pad(5, 1, 1, 1) + Pad(5, 1, 2, 1) + "click 430 150\nscreen\n"
 			+ Pad(5, 1, 1, 1) + Put(1, 4, 3) + Pad(5, 1, 2, 5) + "click 270 700\n"
 			+ toTitle + Start(1) + Pad(5, 1, 2, 1) + "click 110 700\nscreen\n"
 			+ toTitle + Start(2) + Pad(1, 1, 2, 1) + "click 270 700\nscreen\n");
@@ -155,9 +155,11 @@ public class StageTests
 		Assert.Contains("9号布局是自动保存位，不能手动保存", reset);
 		Assert.Contains("label (400,20) 100", reset);
 		Assert.DoesNotContain("blockList[0](Clone)", reset);
+		// slot 9 keeps the layout of the night's first reset only
 		string loaded = Screen(output, 2);
 		Assert.Contains("预设布局#9顺利加载", loaded);
 		Assert.Equal(3, Count(loaded, "sprite blockList[0](Clone)"));
+		Assert.DoesNotContain("blockList[1](Clone)", loaded);
 		Assert.Contains("label (400,20) 19", loaded);
 		// 1-1 has 50: the three cells of slot 1 stop after one
 		string poor = Screen(output, 3);
@@ -315,8 +317,7 @@ public class StageTests
 	public void StagesEndWhenTheirGoalIsMet()
 	{
 		// 1-1 crosses 100 at dusk
-		string output = Run(ToStageList + Start(1) + "click 270 816\nclick 174 624\n" + Day + "click 174 816\nclick 174 624\n" + Day + Day + Day
-			+ "click 280 920\nwait 12\nclick 270 480\nscreen\n");
+		string output = Run(ToStageList + Start(1) + Put(1, 1, 3) + Day + Put(1, 1, 2) + Day + Day + Day + "click 280 920\nwait 12\nclick 270 480\nscreen\n");
 		Assert.Contains("成功过关！", Screen(output, 1));
 		Assert.Contains("成功积累100资源", Screen(output, 1));
 		// 2-3: the rain drowns the last 风病怪
