@@ -2006,6 +2006,7 @@ public partial class Maingame : MonoBehaviour
 						}
 						else
 						{
+							GameStatus.saveCurrentGameSlotState();
 							if (GameStatus.prepareToDeleteCurrentTempRecord)
 							{
 								GameStatus.prepareToDeleteCurrentTempRecord = false;

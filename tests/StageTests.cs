@@ -217,9 +217,10 @@ public class StageTests
 	public void LoseRestartOrLeave()
 	{
 		string lose = Day + Day + Day + Day;
-		string output = Run(Cheat() + Start(3) + lose + "screen\nclick 270 150\nclick 270 100\nwait 1\n" + lose
+		string prefs = PlayerRun.NewPrefs();
+		string output = PlayerRun.Run(Cheat() + Start(3) + lose + "screen\nclick 270 150\nclick 270 100\nwait 1\n" + lose
 			+ "click 270 150\nclick 270 100\nwait 1\n" + lose + "screen\nclick 270 50\nscreen\nclick 100 150\nscreen\n"
-			+ "click 270 60\nclick 30 250\nclick 270 290\nclick 270 390\nscreen\n");
+			+ "click 270 60\nclick 30 250\nclick 270 290\nclick 270 390\nscreen\n", prefs);
 		Assert.Contains("游 戏 失 败", Screen(output, 1));
 		Assert.Contains("限定天数内没有完成目标", Screen(output, 1));
 		Assert.Contains("点击重新开始本关", Screen(output, 1));
@@ -228,6 +229,8 @@ public class StageTests
 		Assert.Contains("textfield (185,142) 限时收集流程", Screen(output, 3));
 		Assert.Contains("主 线 关 卡", Screen(output, 4));
 		Assert.Contains("仓库空间：0/20", Screen(output, 5));
+		// the lost stage is over: the next start does not resume it
+		Assert.Contains("【存档警告！】", PlayerRun.Run("screen\n", prefs));
 		// 1-2 left alone: the 风病怪 fill the board
 		output = Run(Cheat() + Start(2) + Day + Day + Day + Day + Day + Day + "screen\n");
 		Assert.Contains("所有空间被占满了", Screen(output, 1));
