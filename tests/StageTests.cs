@@ -232,9 +232,15 @@ public class StageTests
 		// the lost stage is over: the next start does not resume it
 		Assert.Contains("【存档警告！】", PlayerRun.Run("screen\n", prefs));
 		// 1-2 left alone: the 风病怪 fill the board
-		output = Run(Cheat() + Start(2) + Day + Day + Day + Day + Day + Day + "screen\n");
+		// kept and played back: the recorded invaders come back in their places
+		output = Run(Cheat() + Start(2) + Day + Day + Day + Day + Day + Day + "screen\n"
+			+ "click 270 50\nclick 100 240\nclick 270 60\nclick 30 250\nclick 270 290\nclick 270 390\nclick 270 790\nclick 100 260\nscreen\n"
+			+ "wait 4\nclick 270 480\nwait 4\nclick 270 480\nwait 4\nscreen\n");
 		Assert.Contains("所有空间被占满了", Screen(output, 1));
 		Assert.Contains("培养皿被风病怪挤满了，再也放不下新的病怪……", Screen(output, 1));
+		Assert.Contains("sprite blockList[5](Clone) (0,-0.48)", Screen(output, 2));
+		Assert.Contains("风病怪分裂了", Screen(output, 3));
+		Assert.Contains("【录像模式】", Screen(output, 3));
 	}
 
 	[Fact]
@@ -331,14 +337,19 @@ public class StageTests
 	[Fact]
 	public void TheRecordedStepsReplayTheGame()
 	{
-		StringBuilder replay = new StringBuilder("click 100 240\nclick 270 60\nclick 30 250\nclick 270 290\nclick 270 390\nclick 270 790\nscreen\nclick 100 260\n");
+		// put, reset, load slot 9 (its put), days, put, sale: saved, then played back from the record bank
+		string game = Put(1, 1, 3) + Pad(1, 3, 1, 1) + Pad(5, 1, 2, 1) + "click 430 150\n" + Day + Put(1, 1, 2) + Day + Day + Day + Pad(1, 3, 2, 4) + "wait 1\n";
+		StringBuilder replay = new StringBuilder("click 100 240\nclick 270 60\nclick 30 250\nclick 270 290\nclick 270 390\nclick 270 790\nscreen\nclick 100 260\nwait 3\nscreen\n");
 		for (int i = 1; i <= 12; i++)
 			replay.Append("wait 5\nclick 270 480\n");
-		string output = Run(ToStageList + Start(1) + WinOneOne + "click 270 50\n" + replay + "wait 5\nscreen\n");
+		string output = Run(ToStageList + Start(1) + game + "click 270 50\n" + replay + "wait 5\nscreen\n");
 		string info = Screen(output, 1);
 		Assert.Contains("label (180,345) 资源数量达到100", info);
 		Assert.Contains("label (180,395) 4", info);
-		string end = Screen(output, 2);
+		string night = Screen(output, 2);
+		Assert.Contains("小树魂重置了生命格", night);
+		Assert.Contains("小树魂加载了布局", night);
+		string end = Screen(output, 3);
 		Assert.Contains("【录像模式】", end);
 		Assert.Contains("成功过关！", end);
 		Assert.Contains("label (400,20) 125", end);
