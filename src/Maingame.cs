@@ -1931,6 +1931,7 @@ public partial class Maingame : MonoBehaviour
 					this.myCamera.transform.localPosition = new Vector3(0f, 0f, -10f);
 					GameRecordBank.recList.RemoveAt(GameRecordBank.recList.Count - 1);
 					this.resetStage(true);
+					GameStatus.saveCurrentGameSlotState();
 					if (!GameStatus.hasLoadShopFile)
 					{
 						base.StopCoroutine(this.LoadOutside());

@@ -229,7 +229,11 @@ public class StageTests
 		Assert.Contains("textfield (185,142) 限时收集流程", Screen(output, 3));
 		Assert.Contains("主 线 关 卡", Screen(output, 4));
 		Assert.Contains("仓库空间：0/20", Screen(output, 5));
-		// the lost stage is over: the next start does not resume it
+		// the lost stage is over: the next start does not resume it, nor after 点击查看官方攻略
+		Assert.Contains("【存档警告！】", PlayerRun.Run("screen\n", prefs));
+		prefs = PlayerRun.NewPrefs();
+		PlayerRun.Run(Cheat() + Start(3) + lose + "click 270 150\nclick 270 100\nwait 1\n" + lose
+			+ "click 270 150\nclick 270 100\nwait 1\n" + lose + "click 270 250\nwait 1\n", prefs);
 		Assert.Contains("【存档警告！】", PlayerRun.Run("screen\n", prefs));
 		// 1-2 left alone: the 风病怪 fill the board
 		// kept and played back: the recorded invaders come back in their places
