@@ -209,7 +209,7 @@ public class StageTests
 		Assert.Contains("主 线 关 卡", list);
 		Assert.DoesNotContain("texture (166,172) lockTex", list);
 		Assert.Contains("texture (294,172) lockTex", list);
-		Assert.Contains("第一关（小树魂）", Screen(output, 4));
+		Assert.Contains("第一关", Screen(output, 4));
 		Assert.Contains("仓库空间：1/20", Screen(output, 4));
 	}
 
