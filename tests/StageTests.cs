@@ -235,8 +235,7 @@ public class StageTests
 		PlayerRun.Run(Cheat() + Start(3) + lose + "click 270 150\nclick 270 100\nwait 1\n" + lose
 			+ "click 270 150\nclick 270 100\nwait 1\n" + lose + "click 270 250\nwait 1\n", prefs);
 		Assert.Contains("【存档警告！】", PlayerRun.Run("screen\n", prefs));
-		// 1-2 left alone: the 风病怪 fill the board
-		// kept and played back: the recorded invaders come back in their places
+		// 1-2 left alone: the 风病怪 fill the board; the kept record plays its invaders back
 		output = Run(Cheat() + Start(2) + Day + Day + Day + Day + Day + Day + "screen\n"
 			+ "click 270 50\nclick 100 240\nclick 270 60\nclick 30 250\nclick 270 290\nclick 270 390\nclick 270 790\nclick 100 260\nscreen\n"
 			+ "wait 4\nclick 270 480\nwait 4\nclick 270 480\nwait 4\nscreen\n");
