@@ -2012,7 +2012,6 @@ public partial class Maingame : MonoBehaviour
 						}
 						else
 						{
-							GameStatus.saveCurrentGameSlotState();
 							if (GameStatus.prepareToDeleteCurrentTempRecord)
 							{
 								GameStatus.prepareToDeleteCurrentTempRecord = false;
