@@ -192,6 +192,14 @@ public partial class Maingame : MonoBehaviour
                 if (GameStatus.isInRecordPlayingMode)
                 {
                     //注意：记录是基于所有的时间节点的，所在这个阶段所有的记录都不会被跳过
+                    if (GameStatus.currentRecordStepId > GameRecordBank.recList[GameStatus.currentRecordPlayingId - 1].recDayList[GameStatus.currentDay].recordStepList.Count && GameStatus.getBlankCount() == 0)
+                    {
+                        GameStatus.randomPutEnemy(GameStatus.blockList[i - 1].Type, GameStatus.blockList[i - 1].Level,
+                        GameStatus.blockList[i - 1].HpPct, GameStatus.blockList[i - 1].IsBoss);//与录制时一样：培养皿满了，分裂不出新病怪
+                        GameStatus.isToGameover = false;
+                        GameStatus.currentSceneState = GameStatus.sceneState.gameover;
+                        return;
+                    }
                     if (GameStatus.currentRecordStepId > GameRecordBank.recList[GameStatus.currentRecordPlayingId - 1].recDayList[GameStatus.currentDay].recordStepList.Count)
                     {
                         isToGameover = true;

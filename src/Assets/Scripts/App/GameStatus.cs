@@ -921,6 +921,9 @@ public static class GameStatus {
 	}
 
 	public static void preLoadBriefInList() {
+		if(currentRecordListPage < 1) {
+			currentRecordListPage = 1;	// 仓库为空时翻页得到第0页
+		}
 		for(int i = 1; i <= 6; i++) {
 			int id = (currentRecordListPage - 1) * 6 + i;
 			if(id <= GameRecordBank.trueCount) {
