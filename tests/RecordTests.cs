@@ -334,6 +334,55 @@ public class RecordTests
 		Assert.DoesNotContain("录像步骤缺失", output);
 	}
 
+	// Endless mode: the deal of the fourth night (nine days on, or snow) is bought; the game-in-progress record of
+	// the fifth night replays to the same money.
+	[Fact]
+	public void ReplayRepeatsTheDealsOfTheEndlessMode()
+	{
+		string[] prefs = new string[2];
+		string[] recs = new string[2];
+		for (int n = 0; n < 2; n++)
+		{
+			int y = n == 0 ? 528 : 336;
+			StringBuilder script = new StringBuilder("click 270 480\nclick 270 390\nclick 270 290\nclick 270 480\nwait 1\n");
+			if (n == 0)
+				script.Append("click 270 816\nclick 174 624\nclick 174 816\nclick 174 624\n");
+			for (int d = 1; d <= 5; d++)
+			{
+				script.Append("click 20 930\nclick 280 920\nwait 25\n");
+				for (int k = 1; k <= 8; k++)
+					script.Append("click 270 ").Append(y).Append("\nwait 1\n");
+			}
+			prefs[n] = PlayerRun.NewPrefs();
+			Run(script.ToString(), prefs[n]);
+			recs[n] = Pref(prefs[n], "tempRecord");
+		}
+		Assert.Contains("<a>10</a><event>2</event>", recs[0]);
+		Assert.Contains("<recDayCount>15</recDayCount>", recs[0]);
+		Assert.Contains("<a>10</a><event>4</event>", recs[1]);
+		string days = "";
+		for (int d = 1; d <= 5; d++)
+			days += "wait 25\nclick 270 480\nwait 1\nclick 270 480\nwait 1\nclick 270 480\nwait 1\nclick 270 480\nwait 1\nclick 270 480\nwait 1\nclick 270 480\nwait 1\n";
+		string output = Run(Title + List + "click 270 790\n" + Play + days + "wait 10\nscreen\nhold 270 480 2.5\n" + BackToList
+			+ "click 270 670\n" + Play + days + "wait 10\nscreen\n", Prefs(Records(recs)));
+		string[] screens = output.Split("--- screen");
+		Assert.Contains("label (400,20) " + Pref(prefs[0], "money") + "\n", screens[1]);
+		Assert.Contains("【录像模式】", screens[1]);
+		Assert.Contains("label (400,20) " + Pref(prefs[1], "money") + "\n", screens[2]);
+		Assert.Contains("【录像模式】", screens[2]);
+	}
+
+	static string Pref(string path, string key)
+	{
+		foreach (string line in File.ReadAllLines(path))
+		{
+			string[] part = line.Split('\t');
+			if (part[1] == B64(key))
+				return Encoding.UTF8.GetString(Convert.FromBase64String(part[2]));
+		}
+		return null;
+	}
+
 	[Fact]
 	public void BankListPagesBySixAndWrapsAround()
 	{

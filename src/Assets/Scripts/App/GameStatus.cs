@@ -856,7 +856,7 @@ public static class GameStatus {
 	}
 
 	public static void tryMysteriousEvent(int e) {
-		if((e == 1 && playerStatus.TreeLevel >= 100) || (e == 2 && currentDay >= 244) || (e == 4 && currentWeather == 6)
+		if((e == 1 && playerStatus.TreeLevel >= 100) || (e == 2 && currentDay >= 244) || (e == 4 && currentWeather == 6 && !isInRecordPlayingMode)
 		   || playerStatus.money < getMysteriousEventCost(e)) {
 			return;
 		}
@@ -874,6 +874,9 @@ public static class GameStatus {
 				}
 			}
 			currentDay += 9;
+			if(isInRecordPlayingMode) {
+				currentRecordStepId = 0;	// 回放接着读新的一天的第1步
+			}
 			break;
 		default:
 			if(isInRecordPlayingMode) {
@@ -882,7 +885,7 @@ public static class GameStatus {
 				currentWeather = weathers[e-3][Random.Range(0, weathers[e-3].Length)];
 				GameRecordBank.recList[GameRecordBank.recList.Count-1].recDayList[currentDay].weather = currentWeather;
 			}
-			if(e == 4) {
+			if(e == 4 && !isInRecordPlayingMode) {	// 回放时当晚的雪天已经冻住了病怪
 				for(int i = blockList.Count; i >= 1; i--) {
 					if((int)blockList[i-1].Type > 5) {
 						blockList[i-1].getSnowed();
