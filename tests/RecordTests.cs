@@ -298,6 +298,24 @@ public class RecordTests
 		Assert.Contains("（仓库空间：2/20）", screens[2]);
 	}
 
+	[Fact]
+	public void FullBankRefusesToSaveAndWarnsAtTheStart()
+	{
+		string[] recs = new string[20];
+		for (int i = 1; i <= 20; i++)
+			recs[i - 1] = ShopRecord(2);
+		string first = ShopRecord(1);
+		string day0 = first.Substring(0, first.IndexOf("<recDayCount>")) + "<recDayCount>1</recDayCount><day><weather>3</weather><startMoney>50</startMoney><stepCount>0</stepCount></day></record>";
+		string prefs = Prefs(Join(Records(recs), new[] { "i", "isInGame", "1", "i", "currentStage", "1", "i", "currentDay", "0", "i", "money", "120", "s", "tempRecord", day0 }));
+		string output = Run("wait 1\nclick 270 816\nclick 174 624\nwait 0.5\nclick 270 816\nclick 366 528\nwait 0.5\nclick 270 50\nwait 0.5\nclick 140 240\nwait 0.5\nscreen\n"
+			+ "click 140 150\nwait 0.5\nclick 60 770\nscreen\n", prefs);
+		string[] screens = output.Split("--- screen");
+		Assert.Contains("[仓库已用空间：20/20]", screens[1]);
+		Assert.Contains("录像仓库已满，无法保存", screens[1]);
+		Assert.Contains("录像仓库已达上限！此局录像将无法保存！", screens[2]);
+		Assert.Contains("（仓库空间：20/20）", PlayerRun.LastScreen(Run(Title + List + "screen\n", prefs)));
+	}
+
 	// 2-1 (seed 3): two cells, a kept layout, a reset, the layout loaded, a sell, a group attack; an ordered
 	// attack the next night; the board fills on day 2. The replay does the same steps and ends on the same loss.
 	[Fact]

@@ -201,6 +201,7 @@ public static class GameStatus {
 				slotStatus.rankListLoadFromXml(PlayerPrefs.GetString("rankList", string.Empty));
 			}
 			GameRecordBank.maxCount = PlayerPrefs.GetInt("recordMaxCount", 20);
+			GameRecordBank.trueCount = PlayerPrefs.GetInt("recordCount", 0);	// 仓库满没满，开局和存录像前就要知道
 			if(PlayerPrefs.HasKey("shopBoughtState")) {
 				ShopBank.loadShopState(PlayerPrefs.GetString("shopBoughtState", string.Empty));
 			}
