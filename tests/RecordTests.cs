@@ -8,7 +8,6 @@ using Xunit;
 public class RecordTests
 {
 	const string Title = "click 270 480\n";
-	const string Bank = "click 270 290\n";
 	const string List = "click 270 290\nclick 270 390\n";
 	const string Shop = "click 270 290\nclick 270 100\nwait 0.5\n";
 	const string Play = "click 100 260\n";
@@ -66,6 +65,30 @@ public class RecordTests
 		return all;
 	}
 
+	static string Pref(string path, string key)
+	{
+		foreach (string line in File.ReadAllLines(path))
+		{
+			string[] part = line.Split('\t');
+			if (part[1] == B64(key))
+				return Encoding.UTF8.GetString(Convert.FromBase64String(part[2]));
+		}
+		return null;
+	}
+
+	// 1-1's record cut to its first night, with no step yet.
+	static string FirstNight11()
+	{
+		string first = ShopRecord(1);
+		return first.Substring(0, first.IndexOf("<recDayCount>")) + "<recDayCount>1</recDayCount><day><weather>3</weather><startMoney>50</startMoney><stepCount>0</stepCount></day></record>";
+	}
+
+	// 1-1 in progress on its first night, with 120 money: a cell bought and sold wins it.
+	static string[] GameInProgress11()
+	{
+		return new[] { "i", "isInGame", "1", "i", "currentStage", "1", "i", "currentDay", "0", "i", "money", "120", "s", "tempRecord", FirstNight11() };
+	}
+
 	[Fact]
 	public void PlayedStageIsSavedListedAndReplayedToItsWin()
 	{
@@ -110,9 +133,7 @@ public class RecordTests
 		string lost = ShopRecord(2);
 		int day1 = lost.IndexOf("<day>", lost.IndexOf("<day>") + 1);
 		lost = lost.Substring(0, day1) + lost.Substring(day1).Replace("<p><x>1</x><y>3</y></p>", "<p><x>3</x><y>1</y></p>");
-		string first = ShopRecord(1);
-		string empty = first.Substring(0, first.IndexOf("<recDayCount>")) + "<recDayCount>1</recDayCount><day><weather>3</weather><startMoney>50</startMoney><stepCount>0</stepCount></day></record>";
-		string prefs = Prefs(Records(longNight, empty, lost));
+		string prefs = Prefs(Records(longNight, FirstNight11(), lost));
 		string output = Run(Title + List + "click 270 790\n" + Play + "wait 0.5\nhold 270 480 2.5\nwait 0.2\nscreen\n" + BackToList
 			+ "click 270 670\n" + Play + "wait 0.5\nscreen\n" + BackToList
 			+ "click 270 550\n" + Play + "wait 30\nclick 270 480\nwait 2\nclick 270 480\nwait 2\nscreen\n", prefs);
@@ -175,8 +196,8 @@ public class RecordTests
 	[Fact]
 	public void ShopSellsPagesOfSevenKeepsWhatIsBoughtAndReplaysIt()
 	{
-		string prefs = Prefs("i", "coinNum", "4");
-		string output = Run(Title + Shop + "screen\nclick 480 616\nclick 480 696\nscreen\nclick 470 110\nscreen\nclick 470 110\nclick 470 110\nclick 30 110\nscreen\n", prefs);
+		string prefs = Prefs("i", "coinNum", "4", "i", "levelProgress", "2");
+		string output = Run(Title + Shop + "screen\nclick 480 536\nclick 480 696\nclick 480 616\nscreen\nclick 470 110\nscreen\nclick 470 110\nclick 470 110\nclick 30 110\nscreen\n", prefs);
 		string[] screens = output.Split("--- screen");
 		Assert.Contains("主线关卡1-1攻略录像", screens[1]);
 		Assert.Contains("主线关卡2-3攻略录像", screens[1]);
@@ -186,6 +207,8 @@ public class RecordTests
 		Assert.Contains("已成功购买物品", screens[2]);
 		Assert.Contains("当前代币数量 = 2", screens[2]);
 		Assert.Contains("label (440,250) >>观看", screens[2]);
+		Assert.Contains("代币不足", screens[2]);
+		Assert.Contains("label (460,330) >> 买", screens[2]);
 		Assert.Contains("主线关卡2-4攻略录像", screens[3]);
 		Assert.Contains("主线关卡3-4攻略录像", screens[3]);
 		Assert.Contains("（当前页数：3/3）", screens[4]);
@@ -197,15 +220,6 @@ public class RecordTests
 		Assert.Contains("主线关卡1-1", screens[1]);
 		Assert.Contains("第1天总获取资源", screens[2]);
 		Assert.Contains("【录像模式】", screens[2]);
-	}
-
-	[Fact]
-	public void ShopRefusesTooFewCoins()
-	{
-		string output = Run(Title + Shop + "click 480 696\nscreen\n", Prefs("i", "coinNum", "1"));
-		Assert.Contains("代币不足", output);
-		Assert.Contains("当前代币数量 = 1", output);
-		Assert.Contains("label (460,250) >> 买", output);
 	}
 
 	[Fact]
@@ -286,9 +300,7 @@ public class RecordTests
 	[Fact]
 	public void RecordOfAResumedGameIsSavedAfterTheBank()
 	{
-		string first = ShopRecord(1);
-		string day0 = first.Substring(0, first.IndexOf("<recDayCount>")) + "<recDayCount>1</recDayCount><day><weather>3</weather><startMoney>50</startMoney><stepCount>0</stepCount></day></record>";
-		string prefs = Prefs(Join(Records(ShopRecord(2)), new[] { "i", "isInGame", "1", "i", "currentStage", "1", "i", "currentDay", "0", "i", "money", "120", "s", "tempRecord", day0 }));
+		string prefs = Prefs(Join(Records(ShopRecord(2)), GameInProgress11()));
 		string output = Run("wait 1\nclick 270 816\nclick 174 624\nwait 0.5\nclick 270 816\nclick 366 528\nwait 0.5\nscreen\nclick 270 50\nwait 0.5\nclick 140 240\nwait 0.5\n"
 			+ "click 270 50\nclick 30 250\n" + List + "screen\n", prefs);
 		string[] screens = output.Split("--- screen");
@@ -304,9 +316,7 @@ public class RecordTests
 		string[] recs = new string[20];
 		for (int i = 1; i <= 20; i++)
 			recs[i - 1] = ShopRecord(2);
-		string first = ShopRecord(1);
-		string day0 = first.Substring(0, first.IndexOf("<recDayCount>")) + "<recDayCount>1</recDayCount><day><weather>3</weather><startMoney>50</startMoney><stepCount>0</stepCount></day></record>";
-		string prefs = Prefs(Join(Records(recs), new[] { "i", "isInGame", "1", "i", "currentStage", "1", "i", "currentDay", "0", "i", "money", "120", "s", "tempRecord", day0 }));
+		string prefs = Prefs(Join(Records(recs), GameInProgress11()));
 		string output = Run("wait 1\nclick 270 816\nclick 174 624\nwait 0.5\nclick 270 816\nclick 366 528\nwait 0.5\nclick 270 50\nwait 0.5\nclick 140 240\nwait 0.5\nscreen\n"
 			+ "click 140 150\nwait 0.5\nclick 60 770\nscreen\n", prefs);
 		string[] screens = output.Split("--- screen");
@@ -388,17 +398,6 @@ public class RecordTests
 		Assert.Contains("【录像模式】", screens[1]);
 		Assert.Contains("label (400,20) " + Pref(prefs[1], "money") + "\n", screens[2]);
 		Assert.Contains("【录像模式】", screens[2]);
-	}
-
-	static string Pref(string path, string key)
-	{
-		foreach (string line in File.ReadAllLines(path))
-		{
-			string[] part = line.Split('\t');
-			if (part[1] == B64(key))
-				return Encoding.UTF8.GetString(Convert.FromBase64String(part[2]));
-		}
-		return null;
 	}
 
 	[Fact]
