@@ -32,13 +32,13 @@ public class GameRecord {
 		get{
 			string xmlStr = "<record>";
 			//recordName
-			xmlStr = xmlStr + "<recordName>" + recordName + "</recordName>";
+			xmlStr = xmlStr + "<recordName>" + System.Security.SecurityElement.Escape(recordName) + "</recordName>";
 
 			//authorName
-			xmlStr = xmlStr + "<authorName>" + authorName + "</authorName>";
+			xmlStr = xmlStr + "<authorName>" + System.Security.SecurityElement.Escape(authorName) + "</authorName>";
 
 			//comment
-			xmlStr = xmlStr + "<comment>" + comment + "</comment>";
+			xmlStr = xmlStr + "<comment>" + System.Security.SecurityElement.Escape(comment) + "</comment>";
 
 			//date
 			xmlStr = xmlStr + "<date>" + date + "</date>";

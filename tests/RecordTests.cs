@@ -115,10 +115,10 @@ public class RecordTests
 	public void DetailsKeepTheEditedCommentAndALongHoldDeletes()
 	{
 		string prefs = Prefs(Records(ShopRecord(2), ShopRecord(3)));
-		Run(Title + List + "click 270 670\nclick 300 680\ntype 好录像\n" + BackToList, prefs);
+		Run(Title + List + "click 270 670\nclick 300 680\ntype 好录像<&>\n" + BackToList, prefs);
 		string output = Run(Title + List + "click 270 670\nscreen\nhold 100 80 3.5\nscreen\n", prefs);
 		string[] screens = output.Split("--- screen");
-		Assert.Contains("textfield (185,242) 好录像", screens[1]);
+		Assert.Contains("textfield (185,242) 好录像<&>", screens[1]);
 		Assert.Contains("限时收集流程", screens[1]);
 		Assert.Contains("当前录像已删除", screens[2]);
 		Assert.Contains("（仓库空间：1/20）", screens[2]);
