@@ -201,6 +201,7 @@ public static class GameStatus {
 				slotStatus.rankListLoadFromXml(PlayerPrefs.GetString("rankList", string.Empty));
 			}
 			GameRecordBank.maxCount = PlayerPrefs.GetInt("recordMaxCount", 20);
+			GameRecordBank.trueCount = PlayerPrefs.GetInt("recordCount", 0);	// 仓库满没满，开局和存录像前就要知道
 			if(PlayerPrefs.HasKey("shopBoughtState")) {
 				ShopBank.loadShopState(PlayerPrefs.GetString("shopBoughtState", string.Empty));
 			}
@@ -870,7 +871,7 @@ public static class GameStatus {
 	}
 
 	public static void tryMysteriousEvent(int e) {
-		if((e == 1 && playerStatus.TreeLevel >= 100) || (e == 2 && currentDay >= 244) || (e == 4 && currentWeather == 6)
+		if((e == 1 && playerStatus.TreeLevel >= 100) || (e == 2 && currentDay >= 244) || (e == 4 && currentWeather == 6 && !isInRecordPlayingMode)
 		   || playerStatus.money < getMysteriousEventCost(e)) {
 			return;
 		}
@@ -891,6 +892,9 @@ public static class GameStatus {
 				currentRecordStepId = 0;	// 回放：从九天后那天的第1步读起（调用处会再加1）
 			}
 			currentDay += 9;
+			if(isInRecordPlayingMode) {
+				currentRecordStepId = 0;	// 回放接着读新的一天的第1步
+			}
 			break;
 		default:
 			if(isInRecordPlayingMode) {
@@ -899,7 +903,7 @@ public static class GameStatus {
 				currentWeather = weathers[e-3][Random.Range(0, weathers[e-3].Length)];
 				GameRecordBank.recList[GameRecordBank.recList.Count-1].recDayList[currentDay].weather = currentWeather;
 			}
-			if(e == 4) {
+			if(e == 4 && !isInRecordPlayingMode) {	// 回放时当晚的雪天已经冻住了病怪
 				for(int i = blockList.Count; i >= 1; i--) {
 					if((int)blockList[i-1].Type > 5) {
 						blockList[i-1].getSnowed();
@@ -938,6 +942,9 @@ public static class GameStatus {
 	}
 
 	public static void preLoadBriefInList() {
+		if(currentRecordListPage < 1) {
+			currentRecordListPage = 1;	// 仓库为空时翻页得到第0页
+		}
 		for(int i = 1; i <= 6; i++) {
 			int id = (currentRecordListPage - 1) * 6 + i;
 			if(id <= GameRecordBank.trueCount) {
