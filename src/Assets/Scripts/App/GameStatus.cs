@@ -892,9 +892,6 @@ public static class GameStatus {
 				currentRecordStepId = 0;	// 回放：从九天后那天的第1步读起（调用处会再加1）
 			}
 			currentDay += 9;
-			if(isInRecordPlayingMode) {
-				currentRecordStepId = 0;	// 回放接着读新的一天的第1步
-			}
 			break;
 		default:
 			if(isInRecordPlayingMode) {
