@@ -8,7 +8,7 @@ using System.Text;
 namespace UnityEngine
 {
 	// The file has one line a key: its type (s, i or f), a tab, the key and a tab, then the value, both in base64
-	// (values hold XML with newlines). It is read on first use and written again on each Set and on Save.
+	// (values hold XML with newlines). It is read on first use and written again on each Set.
 	public static class PlayerPrefs
 	{
 		// For the player: the file's path, set before the game starts (null: nothing is kept).
@@ -40,18 +40,6 @@ namespace UnityEngine
 		public static bool HasKey(string key)
 		{
 			return Load().ContainsKey(key);
-		}
-
-		public static void DeleteKey(string key)
-		{
-			if (Load().Remove(key))
-				Write();
-		}
-
-		public static void Save()
-		{
-			Load();
-			Write();
 		}
 
 		// The value, when the key is there with that type (as in Unity, a key of another type gives the default).
