@@ -198,7 +198,7 @@ public partial class Maingame : MonoBehaviour
 					{
 						if (GameStatus.currentEnemyInfoPage <= 1)
 						{
-							GameStatus.currentEnemyInfoPage = GameStatus.EnemyInfoPageCount;
+							GameStatus.currentEnemyInfoPage = Mathf.Max(1, GameStatus.EnemyInfoPageCount);
 						}
 						else
 						{

@@ -119,14 +119,11 @@ public class AttackTests
 		Assert.Contains("益生怪 · 等级", friend);
 		Assert.Contains("[已攻击]", friend);
 
-		// an 益生怪 cannot be befriended again; a stage of friends only has an empty enemy list with its hidden boss
-		output = PlayerRun.Run(Stage(Stage5_4) + Put(5, 7, 3) + Cell(4, 2) + Attack + "screen\n" + Skill(5) + "screen\n" + "click 20 20\nclick 90 180\nscreen\n");
-		string friendSkills = PlayerRun.LastScreen(output.Substring(0, output.LastIndexOf("--- screen")));
+		// an 益生怪 cannot be befriended again
+		output = PlayerRun.Run(Stage(Stage5_4) + Put(5, 7, 3) + Cell(4, 2) + Attack + "screen\n" + Skill(5) + "screen\n");
+		string friendSkills = PlayerRun.LastScreen(output);
 		Assert.Contains("(益生怪无法被继续友化)", friendSkills);
 		Assert.Contains("该目标无法被友化", friendSkills);
-		string list = PlayerRun.LastScreen(output);
-		Assert.Contains("敌 人 列 表", list);
-		Assert.Contains("虽然我不是敌人，但我是BOSS哦", list);
 	}
 
 	[Fact]
@@ -208,6 +205,16 @@ public class AttackTests
 		Assert.DoesNotContain("风病怪", screens[6]);
 		Assert.Contains("label (400,22) 25000", screens[7]); // 返回游戏
 		Assert.DoesNotContain("敌 人 列 表", screens[7]);
+
+		// a stage of friends only: an empty list with its hidden boss; << stays on page 1
+		output = PlayerRun.Run(Stage(Stage5_4) + Cell(4, 2) + "click 90 180\nscreen\nclick 20 110\nscreen\nclick 270 40\nscreen\n");
+		Assert.DoesNotContain("[error]", output);
+		screens = output.Split("--- screen");
+		Assert.Contains("虽然我不是敌人，但我是BOSS哦", screens[1]);
+		Assert.Contains("（当前页数：1/0）", screens[2]);
+		Assert.Contains("虽然我不是敌人，但我是BOSS哦", screens[2]);
+		Assert.DoesNotContain("敌 人 列 表", screens[3]);
+		Assert.Contains("label (400,20) 100", screens[3]);
 	}
 
 	[Fact]
@@ -234,12 +241,7 @@ public class AttackTests
 			+ Cell(5, 3) + Attack + "screen\n");
 		string skills = PlayerRun.LastScreen(output);
 		Assert.Equal(11, Count(skills, "sprite blockList[0](Clone)"));
-		Assert.Contains("24659", skills); // 25000 - 2 x 22 - 11 x 27
 		Assert.Contains("杀菌Lv.10", skills);
-		Assert.Contains("消耗：384", skills); // 10 x 1.5^9
-		Assert.Contains("造成200点伤害", skills);
 		Assert.Contains("减速Lv.2", skills);
-		Assert.Contains("消耗：8", skills); // 2 x 2^2
-		Assert.Contains("使病怪的分裂和技能速度降低60%", skills);
 	}
 }

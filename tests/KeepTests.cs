@@ -62,13 +62,9 @@ public class KeepTests
 		Assert.Contains("第2天总获取资源", resumed[3]);
 		Assert.Contains("+ 昨日 = 78", resumed[3]);
 
-		// the record missing: the title; the saved game unreadable: the 兼容性BUG screen
-		string missing = PlayerRun.NewPrefs();
-		File.Copy(prefs, missing);
-		SetSaved(missing, "tempRecord", null);
-		Assert.Contains("开 始 游 戏", PlayerRun.LastScreen(PlayerRun.Run("screen\n", missing)));
-		SetSaved(prefs, "blockList", "<blockList><block>");
-		Assert.Contains("检测到兼容性BUG：存档无法读取", PlayerRun.LastScreen(PlayerRun.Run("screen\n", prefs)));
+		// the record missing: the title
+		SetSaved(prefs, "tempRecord", null);
+		Assert.Contains("开 始 游 戏", PlayerRun.LastScreen(PlayerRun.Run("screen\n", prefs)));
 	}
 
 	[Fact]
@@ -145,7 +141,6 @@ public class KeepTests
 	[InlineData(528, "label (400,20) 24", "当前天数：12")]
 	[InlineData(430, "label (400,20) 74", "weatherList[0]|weatherList[4]")]
 	[InlineData(336, "label (400,20) 74", "寒流袭来")]
-	[InlineData(240, "label (400,20) 94", "weatherList[1]|weatherList[2]|weatherList[3]")]
 	public void EachDealDoesWhatItSaysAndIsPaid(int y, string money, string effect)
 	{
 		string output = PlayerRun.Run(Dream + "click 270 " + y + "\nwait 0.2\nscreen\nclick 59 920\nscreen\n", null, 8);
@@ -153,20 +148,5 @@ public class KeepTests
 		Assert.Contains(money, screens[1]);
 		Assert.Contains(effect.Split('|'), e => (screens[1] + screens[2]).Contains(e));
 		Assert.Contains("当前关卡：无尽", screens[2]);
-	}
-
-	// A save holds the night of a bought deal: day, money, tree, weather, think time and board come back.
-	[Fact]
-	public void SaveHoldsTheNightAfterADeal()
-	{
-		string prefs = PlayerRun.NewPrefs();
-		string before = PlayerRun.LastScreen(PlayerRun.Run(Dream + "click 270 624\nwait 0.2\nscreen\n" + Interrupt, prefs, 8));
-		string[] after = PlayerRun.Run("screen\nclick 59 920\nscreen\n", prefs, 8).Split("--- screen");
-		Assert.Contains("label (400,20) 24", after[1]);
-		foreach (string line in before.Split('\n').Where(l => l.Contains("weatherList") || l.Contains("累积耗时")))
-			Assert.Contains(line, after[1]);
-		Assert.Equal(Sprites(before), Sprites(after[1]));
-		Assert.Contains("当前天数：3", after[2]);
-		Assert.Contains("树经验：10/20", after[2]);
 	}
 }

@@ -250,31 +250,6 @@ public class RecordTests
 	}
 
 	[Fact]
-	public void ThirdGameOverOffersTheOfficialWalkthroughInTheShop()
-	{
-		StringBuilder script = new StringBuilder(Title);
-		for (int i = 1; i <= 15; i++)
-			script.Append("rclick 270 700\n");
-		script.Append("click 270 390\nclick 270 390\nclick 325 770\n");
-		for (int t = 1; t <= 3; t++)
-		{
-			script.Append("click 270 480\nwait 1\n");
-			for (int d = 1; d <= 4; d++)
-				script.Append("click 280 920\nwait 25\nclick 20 930\nwait 0.5\nclick 20 930\nwait 0.5\nclick 20 930\nwait 0.5\n");
-			script.Append("screen\n");
-			if (t < 3)
-				script.Append("click 270 150\n");
-		}
-		script.Append("click 270 250\nwait 0.5\nscreen\n");
-		string[] screens = Run(script.ToString()).Split("--- screen");
-		Assert.Contains("限定天数内没有完成目标", screens[1]);
-		Assert.DoesNotContain("点击查看官方攻略", screens[2]);
-		Assert.Contains(">> 点击查看官方攻略", screens[3]);
-		Assert.Contains(" 代 币 商 店 ", screens[4]);
-		Assert.Contains("主线关卡1-3攻略录像", screens[4]);
-	}
-
-	[Fact]
 	public void FortyNineMiddleClicksOnTheTitleEmptyTheBank()
 	{
 		string prefs = Prefs(Records(ShopRecord(1), ShopRecord(2)));

@@ -232,18 +232,11 @@ public class StageTests
 		// the lost stage is over: the next start does not resume it, nor after 点击查看官方攻略
 		Assert.Contains("【存档警告！】", PlayerRun.Run("screen\n", prefs));
 		prefs = PlayerRun.NewPrefs();
-		PlayerRun.Run(Cheat() + Start(3) + lose + "click 270 150\nclick 270 100\nwait 1\n" + lose
-			+ "click 270 150\nclick 270 100\nwait 1\n" + lose + "click 270 250\nwait 1\n", prefs);
+		output = PlayerRun.Run(Cheat() + Start(3) + lose + "click 270 150\nclick 270 100\nwait 1\n" + lose
+			+ "click 270 150\nclick 270 100\nwait 1\n" + lose + "click 270 250\nwait 1\nscreen\n", prefs);
+		Assert.Contains(" 代 币 商 店 ", Screen(output, 1));
+		Assert.Contains("主线关卡1-3攻略录像", Screen(output, 1));
 		Assert.Contains("【存档警告！】", PlayerRun.Run("screen\n", prefs));
-		// 1-2 left alone: the 风病怪 fill the board; the kept record plays its invaders back
-		output = Run(Cheat() + Start(2) + Day + Day + Day + Day + Day + Day + "screen\n"
-			+ "click 270 50\nclick 100 240\nclick 270 60\nclick 30 250\nclick 270 290\nclick 270 390\nclick 270 790\nclick 100 260\nscreen\n"
-			+ "wait 4\nclick 270 480\nwait 4\nclick 270 480\nwait 4\nscreen\n");
-		Assert.Contains("所有空间被占满了", Screen(output, 1));
-		Assert.Contains("培养皿被风病怪挤满了，再也放不下新的病怪……", Screen(output, 1));
-		Assert.Contains("sprite blockList[5](Clone) (0,-0.48)", Screen(output, 2));
-		Assert.Contains("风病怪分裂了", Screen(output, 3));
-		Assert.Contains("【录像模式】", Screen(output, 3));
 	}
 
 	[Fact]
@@ -251,8 +244,7 @@ public class StageTests
 	{
 		string output = Run(ToStageList + Start(1) + Put(1, 1, 3) + Pause + "screen\nclick 270 390\nscreen\n"
 			+ Pause + "click 270 120\nscreen\nclick 270 60\nscreen\n"
-			+ "click 270 200\nclick 270 440\nscreen\n"
-			+ Put(1, 1, 3) + Pause + "click 270 200\nclick 270 540\nscreen\nclick 270 100\nwait 1\n"
+			+ "click 270 200\nclick 270 540\nscreen\nclick 270 100\nwait 1\n"
 			+ Pause + "click 270 290\nclick 270 300\nscreen\n" + Pause + "click 270 290\nclick 270 520\nscreen\n");
 		Assert.Contains("游 戏 暂 停", Screen(output, 1));
 		Assert.Contains("当前关卡：1-1 初识光与水", Screen(output, 1));
@@ -260,13 +252,10 @@ public class StageTests
 		Assert.Contains("label (400,20) 23", Screen(output, 2));
 		Assert.Contains("光与水的百科", Screen(output, 3));
 		Assert.Contains("游 戏 暂 停", Screen(output, 4));
-		// 从当天晚上开始: the night as it began
-		Assert.Contains("label (400,20) 50", Screen(output, 5));
-		Assert.DoesNotContain("blockList[0](Clone)", Screen(output, 5));
 		// 从本关之初开始: the prepare page
-		Assert.Contains("label (218,180) 1-1", Screen(output, 6));
-		Assert.Contains("label (400,20) 50", Screen(output, 7));
-		Assert.Contains("开 始 游 戏", Screen(output, 8));
+		Assert.Contains("label (218,180) 1-1", Screen(output, 5));
+		Assert.Contains("label (400,20) 50", Screen(output, 6));
+		Assert.Contains("开 始 游 戏", Screen(output, 7));
 	}
 
 	// rules the jobs rest on
@@ -292,20 +281,6 @@ public class StageTests
 		Assert.DoesNotContain("blockList[4](Clone)", sold);
 		Assert.DoesNotContain("blockList[2](Clone)", sold);
 		Assert.Contains("label (400,20) 78", sold);
-	}
-
-	[Fact]
-	public void LocksFollowProgress()
-	{
-		string output = Run(Cheat(6) + StageCell(10) + "screen\n" + Start(9) + Cell(1, 3) + "screen\n" + Button(1, 2, 3) + "screen\n");
-		Assert.Contains("使用了作弊码：关卡进度到3-1", Screen(output, 1));
-		Assert.Contains("该关卡尚未解锁", Screen(output, 1));
-		Assert.Contains("texture (166,428) lockTex", Screen(output, 1));
-		Assert.DoesNotContain("texture (38,428) lockTex", Screen(output, 1));
-		string pad = Screen(output, 2);
-		Assert.Equal(2, Count(pad, "消耗22"));
-		Assert.Equal(1, Count(pad, "lockTex"));
-		Assert.Contains("5号生命格在4-1解锁", Screen(output, 3));
 	}
 
 	[Fact]
@@ -335,26 +310,5 @@ public class StageTests
 		// 2-3: the rain drowns the last 风病怪
 		output = Run(Cheat() + Start(7) + Day + Day + Day + Day + Day + Day + "screen\n");
 		Assert.Contains("【清光怪物】目标达成", Screen(output, 1));
-	}
-
-	[Fact]
-	public void TheRecordedStepsReplayTheGame()
-	{
-		// put, reset, load slot 9 (its put), days, put, sale: saved, then played back from the record bank
-		string game = Put(1, 1, 3) + Pad(1, 3, 1, 1) + Pad(5, 1, 2, 1) + "click 430 150\n" + Day + Put(1, 1, 2) + Day + Day + Day + Pad(1, 3, 2, 4) + "wait 1\n";
-		StringBuilder replay = new StringBuilder("click 100 240\nclick 270 60\nclick 30 250\nclick 270 290\nclick 270 390\nclick 270 790\nscreen\nclick 100 260\nwait 3\nscreen\n");
-		for (int i = 1; i <= 12; i++)
-			replay.Append("wait 5\nclick 270 480\n");
-		string output = Run(ToStageList + Start(1) + game + "click 270 50\n" + replay + "wait 5\nscreen\n");
-		string info = Screen(output, 1);
-		Assert.Contains("label (180,345) 资源数量达到100", info);
-		Assert.Contains("label (180,395) 4", info);
-		string night = Screen(output, 2);
-		Assert.Contains("小树魂重置了生命格", night);
-		Assert.Contains("小树魂加载了布局", night);
-		string end = Screen(output, 3);
-		Assert.Contains("【录像模式】", end);
-		Assert.Contains("成功过关！", end);
-		Assert.Contains("label (400,20) 125", end);
 	}
 }

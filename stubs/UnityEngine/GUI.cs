@@ -22,7 +22,6 @@ namespace UnityEngine
 		public Rect rect;
 		public string text;
 		public Texture2D texture;
-		public GUIStyle style;
 		public float value;
 	}
 
@@ -46,7 +45,7 @@ namespace UnityEngine
 
 		public static void Label(Rect position, string text, GUIStyle style)
 		{
-			drawn.Add(new GUIDrawn { kind = "label", rect = position, text = text, style = style });
+			drawn.Add(new GUIDrawn { kind = "label", rect = position, text = text });
 		}
 
 		public static void DrawTexture(Rect position, Texture2D image)
@@ -78,7 +77,7 @@ namespace UnityEngine
 				text = typedText.Length > maxLength ? typedText.Substring(0, maxLength) : typedText;
 				typedText = null;
 			}
-			drawn.Add(new GUIDrawn { kind = "textfield", rect = position, text = text, style = style });
+			drawn.Add(new GUIDrawn { kind = "textfield", rect = position, text = text });
 			return text;
 		}
 	}

@@ -89,7 +89,6 @@ namespace UnityEngine
 		public static float Log10(float f) { return (float)Math.Log10(f); }
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 		public static int Min(int a, int b) { return a < b ? a : b; }
-		public static float Min(float a, float b) { return a < b ? a : b; }
 		public static int Max(int a, int b) { return a > b ? a : b; }
 		public static float Max(float a, float b) { return a > b ? a : b; }
 		public static int Clamp(int v, int min, int max) { return v < min ? min : (v > max ? max : v); }
@@ -109,12 +108,6 @@ namespace UnityEngine
 		public static int Range(int min, int max)
 		{
 			return max <= min ? min : min + rng.Next(max - min);
-		}
-
-		// Both ends included.
-		public static float Range(float min, float max)
-		{
-			return min + (float)(rng.Next(int.MaxValue) / (double)(int.MaxValue - 1)) * (max - min);
 		}
 	}
 }
