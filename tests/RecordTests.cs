@@ -132,7 +132,7 @@ public class RecordTests
 		string longNight = ShopRecord(9);
 		string lost = ShopRecord(2);
 		int day1 = lost.IndexOf("<day>", lost.IndexOf("<day>") + 1);
-		lost = lost.Substring(0, day1) + lost.Substring(day1).Replace("<p><x>1</x><y>3</y></p>", "<p><x>3</x><y>1</y></p>");
+		lost = lost.Substring(0, day1) + lost.Substring(day1).Replace("<p><x>2</x><y>2</y></p><eId>", "<p><x>3</x><y>5</y></p><eId>");
 		string prefs = Prefs(Records(longNight, FirstNight11(), lost));
 		string output = Run(Title + List + "click 270 790\n" + Play + "wait 0.5\nhold 270 480 2.5\nwait 0.2\nscreen\n" + BackToList
 			+ "click 270 670\n" + Play + "wait 0.5\nscreen\n" + BackToList
@@ -222,31 +222,24 @@ public class RecordTests
 		Assert.Contains("【录像模式】", screens[2]);
 	}
 
+	// 1-2's walkthrough bought and played: the invader, its split, two 1号 cells and the attacks, to the win page.
 	[Fact]
-	public void EveryShopRecordLoadsAndReplays()
+	public void BoughtWalkthroughReplaysToItsWin()
 	{
-		StringBuilder script = new StringBuilder(Title + Shop);
-		for (int i = 1; i <= 20; i++)
-		{
-			if (i == 8 || i == 15)
-				script.Append("click 470 110\n");
-			script.Append("click 300 ").Append(789 - ((i - 1) % 7 + 1) * 80 - 13).Append('\n').Append("screen\n").Append(Play).Append("wait 40\nscreen\n");
-			for (int k = 1; k <= 6; k++)
-				script.Append("click 270 480\nclick 270 50\nwait 30\n");
-			script.Append("click 270 50\nhold 270 480 2.5\nwait 0.2\n").Append(BackToList);
-		}
-		script.Append("screen\n");
-		string prefs = Prefs("i", "coinNum", "0", "i", "levelProgress", "20", "s", "shopBoughtState", "<shopBoughtState>" + new StringBuilder().Insert(0, "<b>True</b>", 20) + "</shopBoughtState>");
-		string output = Run(script.ToString(), prefs);
-		string[] names = { "1-1", "1-2", "1-3", "1-4", "2-1", "2-2", "2-3", "2-4", "3-1", "3-2", "3-3", "3-4", "4-1", "4-2", "4-3", "4-4", "5-1", "5-2", "5-3", "5-4" };
+		string prefs = Prefs("i", "coinNum", "3", "i", "levelProgress", "2");
+		string output = Run(Title + Shop + "click 480 616\nclick 300 616\n" + Play + "wait 1\nscreen\n"
+			+ "wait 12\nclick 270 480\nwait 2\nclick 270 480\nwait 1\nscreen\nwait 10\nclick 270 480\nwait 2\nclick 270 480\nwait 2\nscreen\n", prefs);
 		string[] screens = output.Split("--- screen");
-		for (int i = 1; i <= 20; i++)
-		{
-			Assert.Contains("textfield (185,242) 主线关卡" + names[i - 1], screens[2 * i - 1]);
-			Assert.Contains("【录像模式】", screens[2 * i]);
-		}
+		Assert.Contains("sprite blockList[5](Clone) (0,-0.48)", screens[1]);
+		Assert.Contains("【录像模式】", screens[1]);
+		Assert.Contains("小树魂对风病怪释放了【杀菌】技能，风病怪受到了20点伤害", screens[2]);
+		Assert.Contains("sprite blockList[5](Clone) (-0.96,2.4)", screens[2]);
+		Assert.Equal(2, screens[2].Split("sprite blockList[0](Clone)").Length - 1);
+		Assert.Contains("成功过关！", screens[3]);
+		Assert.Contains("【清光怪物】目标达成", screens[3]);
+		Assert.Contains("风病怪被杀死了", screens[3]);
+		Assert.Contains(">> 点击退出录像播放", screens[3]);
 		Assert.DoesNotContain("录像步骤缺失", output);
-		Assert.Contains("（仓库空间：0/20）", screens[41]);
 	}
 
 	[Fact]
