@@ -73,9 +73,9 @@ public class GameRecord {
 	public string RecordXmlBrief {
 		get{
 			string xmlStr = "<recordBrief>";
-			xmlStr = xmlStr + "<recordName>" + recordName + "</recordName>";
-			xmlStr = xmlStr + "<authorName>" + authorName + "</authorName>";
-			xmlStr = xmlStr + "<comment>" + comment + "</comment>";
+			xmlStr = xmlStr + "<recordName>" + System.Security.SecurityElement.Escape(recordName) + "</recordName>";
+			xmlStr = xmlStr + "<authorName>" + System.Security.SecurityElement.Escape(authorName) + "</authorName>";
+			xmlStr = xmlStr + "<comment>" + System.Security.SecurityElement.Escape(comment) + "</comment>";
 			xmlStr = xmlStr + "<date>" + date + "</date>";
 			xmlStr = xmlStr + "<type>" + type + "</type>";
 			xmlStr = xmlStr + "<formVersion>" + formVersion + "</formVersion>";
@@ -158,10 +158,10 @@ public class GameRecord {
 			int hour = 0;
 			float diffTime = 0;
 			dayCount = recDayList.Count;
-			if (recDayList [dayCount - 1].recordStepList.Count == 0) {
+			if (recDayList [dayCount - 1].recordStepList.Count == 0 && dayCount >= 2) {
 				stepCount = recDayList [dayCount - 2].recordStepList.Count;
 				timeStamp = recDayList [dayCount - 2].recordStepList [stepCount - 1].actionTime;
-			} else {
+			} else if (recDayList [dayCount - 1].recordStepList.Count > 0) {
 				stepCount = recDayList [dayCount - 1].recordStepList.Count;
 				timeStamp = recDayList [dayCount - 1].recordStepList [stepCount - 1].actionTime;
 			}
@@ -197,8 +197,10 @@ public class GameRecord {
 			int dayCount;
 			int stepCount;
 			dayCount = recDayList.Count;
+			if (recDayList [dayCount - 1].recordStepList.Count == 0 && dayCount >= 2)
+				dayCount--;	// 最后一天尚无步骤时取前一天，同RecordTimeStr
 			stepCount = recDayList [dayCount - 1].recordStepList.Count;
-			return recDayList [dayCount - 1].recordStepList [stepCount - 1].actionTime;
+			return stepCount == 0 ? 0 : recDayList [dayCount - 1].recordStepList [stepCount - 1].actionTime;
 		}
 	}
 

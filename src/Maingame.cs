@@ -433,8 +433,12 @@ public partial class Maingame : MonoBehaviour
 					{
 						if (!GameStatus.hasLoadShopFile)
 						{
-							base.StopCoroutine(this.LoadOutside());
-							base.StartCoroutine(this.LoadOutside());
+							if (this.loadOutsideRoutine != null)
+							{
+								base.StopCoroutine(this.loadOutsideRoutine);
+							}
+							this.loadOutsideRoutine = this.LoadOutside();
+							base.StartCoroutine(this.loadOutsideRoutine);
 						}
 						else
 						{
@@ -1934,8 +1938,12 @@ public partial class Maingame : MonoBehaviour
 					GameStatus.saveCurrentGameSlotState();
 					if (!GameStatus.hasLoadShopFile)
 					{
-						base.StopCoroutine(this.LoadOutside());
-						base.StartCoroutine(this.LoadOutside());
+						if (this.loadOutsideRoutine != null)
+						{
+							base.StopCoroutine(this.loadOutsideRoutine);
+						}
+						this.loadOutsideRoutine = this.LoadOutside();
+						base.StartCoroutine(this.loadOutsideRoutine);
 					}
 					else
 					{

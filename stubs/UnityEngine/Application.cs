@@ -57,7 +57,7 @@ namespace UnityEngine
 	}
 
 	// Reads a file:// URL at once; anything else, or a file that cannot be read, sets error.
-	public class WWW
+	public class WWW : IDisposable
 	{
 		public string text { get; } = "";
 		public string error { get; }
@@ -77,6 +77,11 @@ namespace UnityEngine
 			{
 				error = e.Message;
 			}
+		}
+
+		// The file was read whole at once: nothing is left open.
+		public void Dispose()
+		{
 		}
 	}
 

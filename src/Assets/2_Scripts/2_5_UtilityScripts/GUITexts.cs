@@ -77,6 +77,7 @@ public class GUITexts : MonoBehaviour {
 	private float cellEnergyTextFixY;
 	private int snowDelay;
 	private int rainDelay;
+	private int weatherFrame, bulletFrame;	//OnGUI每帧会调用多次，天气粒子与弹幕每帧只移动一次
 	private float CD;
 	private int fps;
 	private int previousFrames;
@@ -2086,6 +2087,8 @@ public class GUITexts : MonoBehaviour {
 	}
 	
 	private void displayTextBullet(){
+		bool isNewFrame = bulletFrame != Time.frameCount;
+		bulletFrame = Time.frameCount;
 		if(GameStatus.textBulletList.Count>0){
 			if(GameStatus.currentSceneState == GameStatus.sceneState.gameover){
 				fontstyleTextBullet.normal.textColor = new Color(0.9f+Mathf.Cos(Time.time*32+1.56f)*0.1f, 
@@ -2100,7 +2103,8 @@ public class GUITexts : MonoBehaviour {
 				if(GameStatus.textBulletList[i-1].position.x+GameStatus.textBulletList[i-1].position.width < 0){
 					GameStatus.textBulletList.RemoveAt(i-1);
 				}else{
-					GameStatus.textBulletList[i-1].position.x -= GameStatus.textBulletList[i-1].speed*Time.deltaTime;
+					if(isNewFrame)
+						GameStatus.textBulletList[i-1].position.x -= GameStatus.textBulletList[i-1].speed*Time.deltaTime;
 					GUI.Label(GameStatus.textBulletList[i-1].position, GameStatus.textBulletList[i-1].text, 
 					          fontstyleTextBullet);
 				}
@@ -2389,11 +2393,13 @@ public class GUITexts : MonoBehaviour {
 	}
 	
 	private void showWeatherEffect(){
-		if(GameStatus.currentSceneState == GameStatus.sceneState.day ||
+		bool isNewFrame = weatherFrame != Time.frameCount;
+		weatherFrame = Time.frameCount;
+		if(isNewFrame && (GameStatus.currentSceneState == GameStatus.sceneState.day ||
 		   GameStatus.currentSceneState == GameStatus.sceneState.dayConclusionGetResources ||
 		   GameStatus.currentSceneState == GameStatus.sceneState.dayConclusionWeatherBonus ||
 		   GameStatus.currentSceneState == GameStatus.sceneState.dayConclusionEnemyAction ||
-		   GameStatus.currentSceneState == GameStatus.sceneState.dayConclusionIntrusionEvent){
+		   GameStatus.currentSceneState == GameStatus.sceneState.dayConclusionIntrusionEvent)){
 			if(GameStatus.currentWeather == 4){	//多云3个 暴晒1个 下雨3个 暴雨10个 雪天5个
 				rainDelay ++;
 				if(rainDelay >= 2){
@@ -2430,9 +2436,11 @@ public class GUITexts : MonoBehaviour {
 				if(GameStatus.weatherBulletList[i-1].position.y>960){
 					GameStatus.weatherBulletList.RemoveAt(i-1);
 				}else{
-					GameStatus.weatherBulletList[i-1].position.y += GameStatus.weatherBulletList[i-1].startSpeed*Time.deltaTime;
+					if(isNewFrame){
+						GameStatus.weatherBulletList[i-1].position.y += GameStatus.weatherBulletList[i-1].startSpeed*Time.deltaTime;
 
-					GameStatus.weatherBulletList[i-1].startSpeed += GameStatus.weatherBulletList[i-1].g;
+						GameStatus.weatherBulletList[i-1].startSpeed += GameStatus.weatherBulletList[i-1].g;
+					}
 
 					GUI.DrawTexture(GameStatus.weatherBulletList[i-1].position,weatherEffectTex[GameStatus.weatherBulletList[i-1].pId-1]);
 				}

@@ -87,6 +87,10 @@ public class BlockLayout
 
     private void generateBrief()
     {
+        if(briefTex != null)
+        {
+            Object.Destroy(briefTex);
+        }
         briefTex = new Texture2D(100,180);
         for(int i=0;i<180;i++)
         {
@@ -419,12 +423,14 @@ public class BlockLayout
         xmlDoc.XmlResolver = null;
         xmlDoc.LoadXml(xmlStr);
         count = int.Parse(xmlDoc.GetElementsByTagName("blockCount")[0].InnerText);
+        totalCost = 0;
         for(int i=1;i<=count;i++)
         {
             xmlDoc2.LoadXml(xmlDoc.GetElementsByTagName("e")[i-1].OuterXml);
             rowList[i-1] = int.Parse(xmlDoc2.GetElementsByTagName("row")[0].InnerText);
             colList[i-1] = int.Parse(xmlDoc2.GetElementsByTagName("col")[0].InnerText);
             typeList[i-1] = (BlockInfo.blockType)int.Parse(xmlDoc2.GetElementsByTagName("type")[0].InnerText);
+            totalCost += GameStatus.lifeBlockPrice[(int)(typeList[i-1])-1];
         }
         generateBrief();
     }

@@ -80,7 +80,7 @@ public class EventInfo //特殊事件管理
                 str += "<b>" + isBoss[i-1] + "</b>";
             }
 
-            str += "<s>" + script + "</s>";
+            str += "<s>" + System.Security.SecurityElement.Escape(script) + "</s>";
             str += "</eventInfo>";
 
             return str;

@@ -21,6 +21,7 @@ public partial class Maingame : MonoBehaviour
 
     //xml
     private XmlDocument xd1 = new XmlDocument();
+    private IEnumerator loadOutsideRoutine;//正在读取商店文件的协程
     public GameObject mainCamera, myCamera;//游戏内画面和自己画面
     private GameObject[, ,] energyBall = new GameObject[512, 5, 2];//能量球
     float pressDownCD1 = 1;
@@ -150,6 +151,7 @@ public partial class Maingame : MonoBehaviour
             print("load outside failed");
             GameStatus.printErrorInfoBullet("load outside failed");
         }
+        www.Dispose();
         GameStatus.isInHugeLoad = false;
 
     }

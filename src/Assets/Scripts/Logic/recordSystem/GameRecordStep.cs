@@ -84,13 +84,13 @@ public class GameRecordStep
                     break;
                 case actionType.reset:
                     s += "<c>" + this.resetCount + "</c>";
-                    s += "<s>" + this.script + "</s>";
+                    s += "<s>" + System.Security.SecurityElement.Escape(this.script) + "</s>";
                     break;
                 case actionType.loadBoard:
-                    s += "<s>" + this.script + "</s>";
+                    s += "<s>" + System.Security.SecurityElement.Escape(this.script) + "</s>";
                     break;
                 case actionType.nextDay:
-                    s += "<s>" + this.script + "</s>";
+                    s += "<s>" + System.Security.SecurityElement.Escape(this.script) + "</s>";
                     break;
                 case actionType.getEnemy:
                     s += "<p><x>" + Mathf.RoundToInt(this.centerPosition.x) + "</x><y>" + Mathf.RoundToInt(this.centerPosition.y) + "</y></p>";
@@ -105,10 +105,10 @@ public class GameRecordStep
                     s += "<eLv>" + this.enemyLevel + "</eLv>";
                     break;
                 case actionType.storyScript:
-                    s += "<s>" + this.script + "</s>";
+                    s += "<s>" + System.Security.SecurityElement.Escape(this.script) + "</s>";
                     break;
                 case actionType.skillInOrder:
-                    s += "<s>" + this.script + "</s>";
+                    s += "<s>" + System.Security.SecurityElement.Escape(this.script) + "</s>";
                     break;
                 case actionType.buyMysEvent:
                     s += "<event>" + this.eventId + "</event>";
