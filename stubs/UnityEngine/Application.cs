@@ -57,7 +57,7 @@ namespace UnityEngine
 	}
 
 	// Reads a file:// URL at once; anything else, or a file that cannot be read, sets error.
-	public class WWW : IDisposable
+	public class WWW
 	{
 		public string text { get; } = "";
 		public string error { get; }
