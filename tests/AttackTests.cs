@@ -2,7 +2,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Issue 4: attacking the monsters at night, played through the player (Unity screen coordinates, origin bottom-left).
+// Attacking the monsters at night, played through the player (Unity screen coordinates, origin bottom-left).
 public class AttackTests
 {
 	// Stage cells of the main stage list.

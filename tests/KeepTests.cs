@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using Xunit;
 
-// Issue 5: a game kept across launches, restart from tonight, the endless mode with its deals and rank list.
+// A game kept across launches, restart from tonight, the endless mode with its deals and rank list.
 public class KeepTests
 {
 	// Title (after the first launch's warning) → 开始游戏 → 无尽模式 → its page → the first night.

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using Xunit;
 
-// Issue 2: start, menus, settings, library, quit and cheat codes, driven through the player.
+// Start, menus, settings, library, quit and cheat codes, driven through the player.
 public class MenuTests
 {
 	const string ToTitle = "click 270 480\n";

@@ -4,7 +4,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Issue 6: the record bank, replays, more room, the notes, the coin shop and the middle clicks, through the player.
+// The record bank, replays, more room, the notes, the coin shop and the middle clicks, through the player.
 public class RecordTests
 {
 	const string Title = "click 270 480\n";
@@ -315,7 +315,7 @@ public class RecordTests
 		string[] played = PlayerRun.Run(script.ToString(), prefs, 3).Split("--- screen");
 		Assert.Contains("label (400,20) 3\n", played[1]);
 		Assert.Contains("培养皿被风病怪挤满了", played[2]);
-		// the saved record alone in a prefs file of its own (the lost game itself is issue 5's)
+		// the saved record alone in a prefs file of its own, without the rest of the saved data
 		string bank = PlayerRun.NewPrefs();
 		File.WriteAllLines(bank, Array.FindAll(File.ReadAllLines(prefs), l => l.Contains("\t" + B64("recordBank") + "\t") || l.Contains("\t" + B64("recordCount") + "\t")));
 		string output = Run(Title + List + "click 270 790\n" + Play + "wait 4.6\nscreen\n"

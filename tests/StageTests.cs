@@ -1,7 +1,7 @@
 using System.Text;
 using Xunit;
 
-// Issue 3: playing a main stage through the player (clicks in, screen text out).
+// Playing a main stage through the player (clicks in, screen text out).
 public class StageTests
 {
 	// title -> 开始游戏 -> 主线关卡
