@@ -1,283 +1,172 @@
+using System.Collections;
+using System.Collections.Generic;
 using UnityEngine;
+using System.Xml;
 
 public partial class Maingame : MonoBehaviour
 {
-    private void moveEnergy()
+    //游戏物体
+    public GameObject[] preList = new GameObject[2];		//缓存游戏物体
+    public GameObject[] blockList = new GameObject[26];		//基础块游戏物体
+    public GameObject[] markList = new GameObject[3];		//普攻标记游戏物体
+    private GameObject[, ,] cells = new GameObject[9, 5, 13];	//格子游戏物体
+    private GameObject[, ,] marks = new GameObject[9, 5, 3];	//普攻标记游戏物体
+    public GameObject[] titleUI = new GameObject[6];		//标题计页面的UI
+    public GameObject[] stageListUI = new GameObject[22];	//新冒险计页面的UI
+    public GameObject[] dictionaryListUI = new GameObject[18];//手册 UI
+    public GameObject[] weatherBackPic = new GameObject[6];	//背景图片 UI
+    public GameObject shineCell, choosePad;
+    public GameObject enemyInfo;//方块详细信息显示界面
+    private Vector2 screenMiddle = new Vector2(270, 480);
+
+    //xml
+    private XmlDocument xd1 = new XmlDocument();
+    private IEnumerator loadOutsideRoutine;//正在读取商店文件的协程
+    public GameObject mainCamera, myCamera;//游戏内画面和自己画面
+    private GameObject[, ,] energyBall = new GameObject[512, 5, 2];//能量球
+    float pressDownCD1 = 1;
+    float pressDownCD2 = 1;
+
+    //图标资产
+    public GameObject day, night;
+
+    public GameObject settingBtnUI;
+
+    float dayStartTime;
+    public GameObject hugeLoadMusk;
+
+    //others
+    float CD;
+    int cameraTransId = 0;
+    Texture2D backTex;
+    GameObject backLayer;
+    private void Start()
     {
-        Color color = new Color(0.8f + Mathf.Cos(Time.time * 16 * 2 + 1.56f) * 0.1f, 0.8f + Mathf.Cos(Time.time * 16 * 2 + 2.34f) * 0.1f, 0.8f + Mathf.Cos(Time.time * 16 * 2) * 0.1f, 0.8f);
-        for (int i = 1; i <= 2; i++)
+
+        if (SystemInfo.operatingSystemFamily == OperatingSystemFamily.Windows)
         {
-            for (int j = 1; j <= GameStatus.flowsOfTheDay[i - 1]; j++)
-            {
-                GameStatus.previousStepResourcesOfTheFlow[j - 1, i - 1] = GameStatus.resourcesOfTheFlow[j - 1, i - 1];
-                for (int k = 1; k <= GameStatus.previousStepResourcesOfTheFlow[j - 1, i - 1]; k++)
-                {
-                    if (GameStatus.energyIsComplete[k - 1, j - 1, i - 1])
-                    {
-                        continue;
-                    }
-                    if (i == 1)
-                    {
-                        if (GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1] > 1)
-                        {
-                            energyBall[k - 1, j - 1, i - 1].GetComponent<SpriteRenderer>().color = color;
-                        }
-                    }
-                    else if (i == 2)
-                    {
-                        if (GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1] > 1)
-                        {
-                            energyBall[k - 1, j - 1, i - 1].GetComponent<SpriteRenderer>().color = color;
-                        }
-                    }
-                    energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().moveCD -= Time.deltaTime;
-                    energyBall[k - 1, j - 1, i - 1].transform.localPosition += energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().direction * Time.deltaTime / GameStatus.moveCD;
-                    if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().moveCD <= 0)
-                    {
-                        if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().direction.x > 0)//迁移的方向也需要给能量转运的球的各个信息 direction col row
-                        {
-                            energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col++;
-                            if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col > 5)
-                            {
-                                GameStatus.energyIsComplete[k - 1, j - 1, i - 1] = true;
-                                GameStatus.resourcesComplete[i - 1]++;
-                                Destroy(energyBall[k - 1, j - 1, i - 1]);
-                                continue;
-                            }
-                            if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row == 0 || energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row == 10)
-                            {
-
-                            }
-                            else
-                            {
-                                if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 5) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 8)
-                                {
-                                    GameStatus.energyIsComplete[k - 1, j - 1, i - 1] = true;
-                                    GameStatus.resourcesComplete[i - 1]++;
-                                    Destroy(energyBall[k - 1, j - 1, i - 1]);
-                                    continue;
-                                }
-                            }
-                        }
-                        else if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().direction.x < 0)
-                        {
-                            energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col--;
-                            if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col < 1)
-                            {
-                                GameStatus.energyIsComplete[k - 1, j - 1, i - 1] = true;
-                                GameStatus.resourcesComplete[i - 1]++;
-                                Destroy(energyBall[k - 1, j - 1, i - 1]);
-                                continue;
-                            }
-                            if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row == 0 || energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row == 10)
-                            {
-
-                            }
-                            else
-                            {
-                                if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 5) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 8)
-                                {
-                                    GameStatus.energyIsComplete[k - 1, j - 1, i - 1] = true;
-                                    GameStatus.resourcesComplete[i - 1]++;
-                                    Destroy(energyBall[k - 1, j - 1, i - 1]);
-                                    continue;
-                                }
-                            }
-                        }
-                        else if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().direction.y > 0)
-                        {
-                            energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row--;
-                            if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row < 1)
-                            {
-                                GameStatus.energyIsComplete[k - 1, j - 1, i - 1] = true;
-                                GameStatus.resourcesComplete[i - 1]++;
-                                Destroy(energyBall[k - 1, j - 1, i - 1]);
-                                continue;
-                            }
-                            if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 8)
-                            {
-                                GameStatus.energyIsComplete[k - 1, j - 1, i - 1] = true;
-                                GameStatus.resourcesComplete[i - 1]++;
-                                Destroy(energyBall[k - 1, j - 1, i - 1]);
-                                continue;
-                            }
-                            if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row > 1 && i == 2 && (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 5))
-                            {
-                                doubleDivide(k, j, i);
-                            }
-                        }
-                        else if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().direction.y < 0)
-                        {
-                            energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row++;
-                            if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row > 9)
-                            {
-                                GameStatus.energyIsComplete[k - 1, j - 1, i - 1] = true;
-                                GameStatus.resourcesComplete[i - 1]++;
-                                Destroy(energyBall[k - 1, j - 1, i - 1]);
-                                continue;
-                            }
-                            if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 8)
-                            {
-                                GameStatus.energyIsComplete[k - 1, j - 1, i - 1] = true;
-                                GameStatus.resourcesComplete[i - 1]++;
-                                Destroy(energyBall[k - 1, j - 1, i - 1]);
-                                continue;
-                            }
-                            if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row < 9 && i == 1 && (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 5))
-                            {
-                                doubleDivide(k, j, i);
-                            }
-                        }
-                        energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().moveCD = GameStatus.moveCD;
-                        if (i == 1)
-                        {
-                            if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row <= 9)
-                            {
-                                if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row == 9)
-                                {
-                                    energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().direction = new Vector3(0, -0.96f, 0);
-                                }
-                                else if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 0 || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 5)
-                                {
-                                    energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().direction = new Vector3(0, -0.96f, 0);
-                                }
-                            }
-                        }
-                        else if (i == 2 && energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row >= 1)
-                        {
-                            if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row == 1)
-                            {
-                                energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().direction = new Vector3(0, 0.96f, 0);
-                            }
-                            else if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 0 || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 5)
-                            {
-                                energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().direction = new Vector3(0, 0.96f, 0);
-                            }
-                        }
-                        if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row == 0 && i == 1)
-                        {
-                            if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 5) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 13)
-                            {
-                                GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] += GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1];
-                            }
-                            else if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 9)//藤壶需要特殊处理
-                            {
-                                int robMultiple = GameStatus.blockList[GameStatus.getBlockId(1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col) - 1].RobMultiple;
-                                GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] -= GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1] * robMultiple;
-                            }
-                        }
-                        else if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row == 10 && i == 2)
-                        {
-                            if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 5) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 13)
-                            {
-                                GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] += GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1];
-                            }
-                            else if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 10)
-                            {
-                                int robMultiple = GameStatus.blockList[GameStatus.getBlockId(9, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col) - 1].RobMultiple;
-                                GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] -= GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1] * robMultiple;
-                            }
-                        }
-                        else
-                        {
-                            if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row >= 2)
-                            {
-                                if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 5) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 13)
-                                {
-                                    GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] += GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1];
-                                }
-                                else if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 9 && i == 1) || (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 10 && i == 2))//藤壶需要特殊处理
-                                {
-                                    int robMultiple = GameStatus.blockList[GameStatus.getBlockId(energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col) - 1].RobMultiple;
-                                    GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] -= GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1] * robMultiple;
-                                }
-                            }
-                            if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row <= 8)
-                            {
-                                if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 5) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 13)
-                                {
-                                    GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] += GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1];
-                                }
-                                else if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 9 && i == 1) || (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 10 && i == 2))//藤壶需要特殊处理
-                                {
-                                    int robMultiple = GameStatus.blockList[GameStatus.getBlockId(energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row + 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col) - 1].RobMultiple;
-                                    GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] -= GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1] * robMultiple;
-                                }
-                            }
-                            if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col >= 2)
-                            {
-                                if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 2] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 2] <= 5) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 2] == 13)
-                                {
-                                    GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 2, i - 1] += GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1];
-                                }
-                                else if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 2] == 9 && i == 1) || (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 2] == 10 && i == 2))//藤壶需要特殊处理
-                                {
-                                    int robMultiple = GameStatus.blockList[GameStatus.getBlockId(energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1) - 1].RobMultiple;
-                                    GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 2, i - 1] -= GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1] * robMultiple;
-                                }
-                            }
-                            if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col <= 4)
-                            {
-                                if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col] <= 5) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col] == 13)
-                                {
-                                    GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col, i - 1] += GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1];
-                                }
-                                else if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col] == 9 && i == 1) || (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col] == 10 && i == 2))//藤壶需要特殊处理
-                                {
-                                    int robMultiple = GameStatus.blockList[GameStatus.getBlockId(energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col + 1) - 1].RobMultiple;
-                                    GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col, i - 1] -= GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1] * robMultiple;
-                                }
-                            }
-
-                            if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 13)
-                            {
-                                GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] += GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1];
-                            }
-                            else if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 9 && i == 1) || (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 10 && i == 2))//藤壶需要特殊处理
-                            {
-                                int robMultiple = GameStatus.blockList[GameStatus.getBlockId(energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col) - 1].RobMultiple;
-                                GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] -= GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1] * robMultiple;
-                            }
-                        }
-                    }
-                }
-            }
+            Screen.SetResolution(54 * 10, 96 * 10, false);
         }
-    }
-    private void doubleDivide(int resourceId, int flowId, int typeId)
-    {
-        energyBall[resourceId - 1, flowId - 1, typeId - 1].GetComponent<EnergyObject>().direction = new Vector3(0.96f, 0, 0);
-        energyBall[GameStatus.resourcesOfTheFlow[flowId - 1, typeId - 1], flowId - 1, typeId - 1] = Instantiate(preList[typeId - 1], energyBall[resourceId - 1, flowId - 1, typeId - 1].transform.localPosition, Quaternion.Euler(0, 0, 0), this.transform);
-        energyBall[GameStatus.resourcesOfTheFlow[flowId - 1, typeId - 1], flowId - 1, typeId - 1].transform.localPosition = energyBall[resourceId - 1, flowId - 1, typeId - 1].transform.localPosition;
-        energyBall[GameStatus.resourcesOfTheFlow[flowId - 1, typeId - 1], flowId - 1, typeId - 1].GetComponent<EnergyObject>().col = energyBall[resourceId - 1, flowId - 1, typeId - 1].GetComponent<EnergyObject>().col;
-        energyBall[GameStatus.resourcesOfTheFlow[flowId - 1, typeId - 1], flowId - 1, typeId - 1].GetComponent<EnergyObject>().row = energyBall[resourceId - 1, flowId - 1, typeId - 1].GetComponent<EnergyObject>().row;
-        energyBall[GameStatus.resourcesOfTheFlow[flowId - 1, typeId - 1], flowId - 1, typeId - 1].GetComponent<EnergyObject>().moveCD = GameStatus.moveCD;
-        energyBall[GameStatus.resourcesOfTheFlow[flowId - 1, typeId - 1], flowId - 1, typeId - 1].GetComponent<EnergyObject>().direction = new Vector3(-0.96f, 0, 0);
-        GameStatus.resourcesOfTheFlow[flowId - 1, typeId - 1]++;
-    }
-    private void totalCalc()
-    {
+        else
+        {
+            Screen.SetResolution(54 * 10, 96 * 10, true);
+        }
+
+
+
+
+        //初始化各个游戏变量
         for (int i = 0; i < 9; i++)
         {
             for (int j = 0; j < 5; j++)
             {
-                if (GameStatus.hasBlock[i, j] > 0)
+                for (int k = 0; k < 13; k++)
                 {
-                    if (GameStatus.resourceCollected[i, j, 0] + GameStatus.resourceCollected[i, j, 1] >= 0)
-                    {
-                        GameStatus.playerStatus.resourceTodayNum[0] += GameStatus.resourceCollected[i, j, 0];
-                        GameStatus.playerStatus.resourceTodayNum[1] += GameStatus.resourceCollected[i, j, 1];
-                    }
-                    else
-                    {
-                        GameStatus.playerStatus.resourceRobbedToday[0] += GameStatus.resourceCollected[i, j, 0];
-                        GameStatus.playerStatus.resourceRobbedToday[1] += GameStatus.resourceCollected[i, j, 1];
-                    }
+                    GameStatus.isToAddCell[i, j, k] = false;
+                    GameStatus.isToRemoveCell[i, j, k] = false;
+                }
+                for (int k = 0; k < 3; k++)
+                {
+                    GameStatus.isToAddAttackMark[i, j, k] = false;
+                    GameStatus.isToRemoveAttackMark[i, j, k] = false;
+                }
+                GameStatus.hasBlock[i, j] = 0;
+                GameStatus.blockUid[i, j] = 0;
+            }
+        }
+
+        //读取基本配置文件
+        BlockInfo.generateNumberTable();
+
+
+        //设置背包
+        for (int i = 1; i <= 9; i++)
+        {
+            GameStatus.myLayouts[i - 1] = new BlockLayout(true);
+        }
+
+        //产生明日更新表
+        GameBookBank.initGameBookBank();
+
+
+
+        //载入本地存档
+        GameStatus.loadCurrentGameSlotState();
+
+        //如果发现游戏途中退出，并中断了录像，则将玩家扔回主页面
+        checkTempRecordErrorAndQuit();
+
+        //初始化界面
+        GameStatus.isToHideShineCell = true;
+        initDisplay();
+    }
+    IEnumerator LoadOutside()
+    {
+
+        GameStatus.isInHugeLoad = true;
+        string path = string.Empty;
+        if (SystemInfo.operatingSystemFamily == OperatingSystemFamily.Windows)
+        {
+            path = "file://" + Application.dataPath + "/StreamingAssets/shop_records.xml";
+        }
+        else if (Application.platform == RuntimePlatform.Android)
+        {
+            path = Application.streamingAssetsPath + "/shop_records.xml";
+        }
+        WWW www = new WWW(path);
+        yield return www;
+
+        if (www != null && string.IsNullOrEmpty(www.error))
+        {
+            print("load outside success");
+            string str = string.Empty;
+            str = www.text;
+            try
+            {
+                ShopBank.loadFromXml(str);
+                print("1st success");
+                GameStatus.hasLoadShopFile = true;
+                GameStatus.currentSceneState = GameStatus.sceneState.vCoinShop;
+            }
+            catch (System.Xml.XmlException e)
+            {
+                print(e.Message);
+                GameStatus.printErrorInfoBullet(e.Message);
+                try
+                {
+                    ShopBank.loadFromXml(str.Remove(0, 1));
+                    print("2nd success");
+                    GameStatus.hasLoadShopFile = true;
+                    GameStatus.currentSceneState = GameStatus.sceneState.vCoinShop;
+                }
+                catch (System.Xml.XmlException e2)
+                {
+                    print(e2.Message);
+                    GameStatus.printErrorInfoBullet(e2.Message);
                 }
             }
         }
-        GameStatus.playerStatus.money += Mathf.RoundToInt((float)GameStatus.playerStatus.resourceTodayNum[0] * GameStatus.playerStatus.TreeMultiple);
-        GameStatus.playerStatus.money += Mathf.RoundToInt((float)GameStatus.playerStatus.resourceTodayNum[1] * GameStatus.playerStatus.TreeMultiple);
-        GameStatus.currentSceneState = GameStatus.sceneState.dayConclusionGetResources;
+        else
+        {
+            print("load outside failed");
+            GameStatus.printErrorInfoBullet("load outside failed");
+        }
+        www.Dispose();
+        GameStatus.isInHugeLoad = false;
+
     }
+
+
+
+    // Update is called once per frame
+    void Update()
+    {
+        logicUpdate();
+        displayUpdate();
+
+
+
+    }
+
+
 }
