@@ -9,8 +9,7 @@ public partial class Maingame : MonoBehaviour
 		int col = 0;
 		int row = 0;
 		this.checkThinkTime();
-		GameStatus.sceneState currentSceneState = GameStatus.currentSceneState;
-		switch (currentSceneState)
+		switch (GameStatus.currentSceneState)
 		{
 		case GameStatus.sceneState.localDataWarning:
 			if (Input.GetMouseButtonUp(0))
@@ -228,7 +227,7 @@ public partial class Maingame : MonoBehaviour
 				{
 					for (int i = (GameStatus.currentEnemyInfoPage - 1) * 6 + 1; i <= Mathf.Min((GameStatus.currentEnemyInfoPage - 1) * 6 + 6, GameStatus.getEnemyBlockCount(false)); i++)
 					{
-						if (Input.mousePosition.x >= 12f && Input.mousePosition.x <= 108f && Input.mousePosition.y >= (float)(839 - (i - 1) % 6 * 120 - 96) && Input.mousePosition.y <= (float)(839 - (i - 1) % 6 * 120))
+						if (Input.mousePosition.x >= 12f && Input.mousePosition.x <= 108f && Input.mousePosition.y >= 839 - (i - 1) % 6 * 120 - 96 && Input.mousePosition.y <= 839 - (i - 1) % 6 * 120)
 						{
 							GameStatus.currentRow = Mathf.RoundToInt(GameStatus.blockList[GameStatus.enemyInfoList[i - 1] - 1].CenterPosition.y);
 							GameStatus.currentCol = Mathf.RoundToInt(GameStatus.blockList[GameStatus.enemyInfoList[i - 1] - 1].CenterPosition.x);
@@ -519,9 +518,9 @@ public partial class Maingame : MonoBehaviour
 				}
 				else
 				{
-					for (int i = (GameStatus.currentVCoinShopPage - 1) * 7 + 1; i <= Mathf.Min((GameStatus.currentVCoinShopPage - 1) * 7 + 7, 20); i++)
+					for (int i = (GameStatus.currentVCoinShopPage - 1) * 7 + 1; i <= Mathf.Min((GameStatus.currentVCoinShopPage - 1) * 7 + 7, ShopBank.itemCount); i++)
 					{
-						if (Input.mousePosition.y >= (float)(789 - ((i - 1) % 7 + 1) * 80 - 36) && Input.mousePosition.y <= (float)(789 - ((i - 1) % 7 + 1) * 80 + 10))
+						if (Input.mousePosition.y >= 789 - ((i - 1) % 7 + 1) * 80 - 36 && Input.mousePosition.y <= 789 - ((i - 1) % 7 + 1) * 80 + 10)
 						{
 							if (ShopBank.hasBoughtItem[i - 1])
 							{
@@ -574,7 +573,7 @@ public partial class Maingame : MonoBehaviour
 					{
 						if (GameStatus.currentRecordListPage <= 1)
 						{
-							GameStatus.currentRecordListPage = Mathf.CeilToInt((float)GameRecordBank.trueCount / 6f);
+							GameStatus.currentRecordListPage = Mathf.CeilToInt(GameRecordBank.trueCount / 6f);
 						}
 						else
 						{
@@ -584,7 +583,7 @@ public partial class Maingame : MonoBehaviour
 					}
 					else if (Input.mousePosition.x >= 438f)
 					{
-						if (GameStatus.currentRecordListPage >= Mathf.CeilToInt((float)GameRecordBank.trueCount / 6f))
+						if (GameStatus.currentRecordListPage >= Mathf.CeilToInt(GameRecordBank.trueCount / 6f))
 						{
 							GameStatus.currentRecordListPage = 1;
 						}
@@ -610,7 +609,7 @@ public partial class Maingame : MonoBehaviour
 				{
 					for (int i = (GameStatus.currentRecordListPage - 1) * 6 + 1; i <= Mathf.Min((GameStatus.currentRecordListPage - 1) * 6 + 6, GameRecordBank.trueCount); i++)
 					{
-						if (Input.mousePosition.x >= 12f && Input.mousePosition.x <= 528f && Input.mousePosition.y >= (float)(839 - (i - 1) % 6 * 120 - 96) && Input.mousePosition.y <= (float)(839 - (i - 1) % 6 * 120))
+						if (Input.mousePosition.x >= 12f && Input.mousePosition.x <= 528f && Input.mousePosition.y >= 839 - (i - 1) % 6 * 120 - 96 && Input.mousePosition.y <= 839 - (i - 1) % 6 * 120)
 						{
 							GameStatus.currentRecordPlayingId = i;
 							GameStatus.preLoadRecordInfo();
@@ -686,7 +685,7 @@ public partial class Maingame : MonoBehaviour
 				{
 					for (int i = 1; i <= GameBookBank.holyBookList.Count; i++)
 					{
-						if (Input.mousePosition.y > (float)(720 - i * 80 - 46) && Input.mousePosition.y < (float)(720 - i * 80 + 10))
+						if (Input.mousePosition.y > 720 - i * 80 - 46 && Input.mousePosition.y < 720 - i * 80 + 10)
 						{
 							GameStatus.currentHolyAdvertisementId = i;
 							GameStatus.currentHolyAdvertisementStep = 1;
@@ -860,7 +859,7 @@ public partial class Maingame : MonoBehaviour
 				{
 					for (int j = 1; j <= 16; j++)
 					{
-						if (Input.mousePosition.x >= (float)(140 + (j - 1) % 2 * 256 - 128) && Input.mousePosition.x <= (float)(140 + (j - 1) % 2 * 256 + 128) && Input.mousePosition.y >= (float)(768 - (Mathf.CeilToInt((float)j * 0.5f) - 1) * 80 - 32) && Input.mousePosition.y <= (float)(768 - (Mathf.CeilToInt((float)j * 0.5f) - 1) * 80 + 32))
+						if (Input.mousePosition.x >= 140 + (j - 1) % 2 * 256 - 128 && Input.mousePosition.x <= 140 + (j - 1) % 2 * 256 + 128 && Input.mousePosition.y >= 768 - (Mathf.CeilToInt(j * 0.5f) - 1) * 80 - 32 && Input.mousePosition.y <= 768 - (Mathf.CeilToInt(j * 0.5f) - 1) * 80 + 32)
 						{
 							GameStatus.currentDictId = j;
 							GameStatus.isFastDictWay = false;
@@ -898,14 +897,14 @@ public partial class Maingame : MonoBehaviour
 				{
 					for (int k = 1; k <= 100; k++)
 					{
-						GameStatus.weatherBulletList.Add(new WeatherEffectBullet(1, new Rect((float)UnityEngine.Random.Range(0, 540), (float)UnityEngine.Random.Range(0, 960), 10f, 10f), 0.2f, 200f));
+						GameStatus.weatherBulletList.Add(new WeatherEffectBullet(1, new Rect(UnityEngine.Random.Range(0, TMConst.stdWidth), UnityEngine.Random.Range(0, TMConst.stdHeight), 10f, 10f), 0.2f, 200f));
 					}
 				}
 				else if (GameStatus.currentWeather == 5)
 				{
 					for (int l = 1; l <= 200; l++)
 					{
-						GameStatus.weatherBulletList.Add(new WeatherEffectBullet(1, new Rect((float)UnityEngine.Random.Range(0, 540), (float)UnityEngine.Random.Range(0, 960), 10f, 10f), 0.2f, 200f));
+						GameStatus.weatherBulletList.Add(new WeatherEffectBullet(1, new Rect(UnityEngine.Random.Range(0, TMConst.stdWidth), UnityEngine.Random.Range(0, TMConst.stdHeight), 10f, 10f), 0.2f, 200f));
 					}
 				}
 				else if (GameStatus.currentWeather == 6)
@@ -913,7 +912,7 @@ public partial class Maingame : MonoBehaviour
 					for (int m = 1; m <= 100; m++)
 					{
 						int size = UnityEngine.Random.Range(16, 48);
-						GameStatus.weatherBulletList.Add(new WeatherEffectBullet(2, new Rect((float)UnityEngine.Random.Range(0, 540), (float)UnityEngine.Random.Range(0, 960), (float)size, (float)size), 0f, 40f));
+						GameStatus.weatherBulletList.Add(new WeatherEffectBullet(2, new Rect(UnityEngine.Random.Range(0, TMConst.stdWidth), UnityEngine.Random.Range(0, TMConst.stdHeight), size, size), 0f, 40f));
 					}
 				}
 				if (GameStatus.currentWeather == 1)
@@ -957,8 +956,8 @@ public partial class Maingame : MonoBehaviour
 			}
 			break;
 		case GameStatus.sceneState.night:
-			this.pressDownCD1 = 1f;
-			this.pressDownCD2 = 1f;
+			this.choosePadPressDownCD = 1f;
+			this.skillPressDownCD = 1f;
 			GameStatus.isNight = true;
 			this.night.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
 			this.day.GetComponent<SpriteRenderer>().color = new Color(0f, 0f, 0f, 0f);
@@ -1018,7 +1017,7 @@ public partial class Maingame : MonoBehaviour
 					}
 					for (int i = 1; i <= 5; i++)
 					{
-						if (Input.mousePosition.x >= 30f + (float)(i - 1) * 96f && Input.mousePosition.x <= 30f + (float)i * 96f)
+						if (Input.mousePosition.x >= TMConst.placingStartXPt + (i - 1) * TMConst.placingCellLength && Input.mousePosition.x <= TMConst.placingStartXPt + i * TMConst.placingCellLength)
 						{
 							col = i;
 							break;
@@ -1026,7 +1025,7 @@ public partial class Maingame : MonoBehaviour
 					}
 					for (int j = 1; j <= 9; j++)
 					{
-						if (Input.mousePosition.y >= (float)(j - 1) * 96f && Input.mousePosition.y <= (float)j * 96f)
+						if (Input.mousePosition.y >= TMConst.placingStartYPt + (j - 1) * TMConst.placingCellLength && Input.mousePosition.y <= TMConst.placingStartYPt + j * TMConst.placingCellLength)
 						{
 							row = 10 - j;
 							break;
@@ -1038,14 +1037,14 @@ public partial class Maingame : MonoBehaviour
 						GameStatus.currentCol = col;
 						if (row <= 6)
 						{
-							this.choosePad.transform.localPosition = new Vector3(0f, 4.8f - 0.96f * (float)(row + 1) - 1.44f);
+							this.choosePad.transform.localPosition = new Vector3(0f, 4.8f - 0.96f * (row + 1) - 1.44f);
 						}
 						else
 						{
-							this.choosePad.transform.localPosition = new Vector3(0f, 4.8f - 0.96f * (float)(row - 3) - 1.44f);
+							this.choosePad.transform.localPosition = new Vector3(0f, 4.8f - 0.96f * (row - 3) - 1.44f);
 						}
 						GameStatus.isToShowShineCellPositionId = (row - 1) * 5 + col;
-						if (GameStatus.hasBlock[row - 1, col - 1] <= 5)
+						if (GameStatus.hasBlock[row - 1, col - 1] <= (int)BlockInfo.blockType.purify)
 						{
 							GameStatus.currentSceneState = GameStatus.sceneState.nightChoosing;
 						}
@@ -1097,7 +1096,7 @@ public partial class Maingame : MonoBehaviour
 					{
 						GameStatus.playSound(1);
 						GameStatus.isFastDictWay = true;
-						GameStatus.hSliderScale = (float)GameStatus.blockList[GameStatus.currentChoiceBlockId - 1].Level;
+						GameStatus.hSliderScale = GameStatus.blockList[GameStatus.currentChoiceBlockId - 1].Level;
 						switch (GameStatus.blockList[GameStatus.currentChoiceBlockId - 1].Type)
 						{
 						case BlockInfo.blockType.wind:
@@ -1174,62 +1173,62 @@ public partial class Maingame : MonoBehaviour
 				bool handled = false;
 				if (!handled && Input.mousePosition.x > 62f && Input.mousePosition.x < 478f && Input.mousePosition.y > 576f && Input.mousePosition.y < 672f)
 				{
-					this.pressDownCD2 -= Time.deltaTime;
-					if (this.pressDownCD2 <= 0f)
+					this.skillPressDownCD -= Time.deltaTime;
+					if (this.skillPressDownCD <= 0f)
 					{
-						this.pressDownCD2 = 1f;
+						this.skillPressDownCD = 1f;
 						GameStatus.tryPlayerSkillInGroup(1, 2);
 					}
 					handled = true;
 				}
 				if (!handled && Input.mousePosition.x > 62f && Input.mousePosition.x < 478f && Input.mousePosition.y > 480f && Input.mousePosition.y < 576f)
 				{
-					this.pressDownCD2 -= Time.deltaTime;
-					if (this.pressDownCD2 <= 0f)
+					this.skillPressDownCD -= Time.deltaTime;
+					if (this.skillPressDownCD <= 0f)
 					{
-						this.pressDownCD2 = 1f;
+						this.skillPressDownCD = 1f;
 						GameStatus.tryPlayerSkillInGroup(2, 2);
 					}
 					handled = true;
 				}
 				if (!handled && Input.mousePosition.x > 62f && Input.mousePosition.x < 478f && Input.mousePosition.y > 384f && Input.mousePosition.y < 480f)
 				{
-					this.pressDownCD2 -= Time.deltaTime;
-					if (this.pressDownCD2 <= 0f)
+					this.skillPressDownCD -= Time.deltaTime;
+					if (this.skillPressDownCD <= 0f)
 					{
-						this.pressDownCD2 = 1f;
+						this.skillPressDownCD = 1f;
 						GameStatus.tryPlayerSkillInGroup(3, 2);
 					}
 					handled = true;
 				}
 				if (!handled && Input.mousePosition.x > 62f && Input.mousePosition.x < 478f && Input.mousePosition.y > 288f && Input.mousePosition.y < 384f)
 				{
-					this.pressDownCD2 -= Time.deltaTime;
-					if (this.pressDownCD2 <= 0f)
+					this.skillPressDownCD -= Time.deltaTime;
+					if (this.skillPressDownCD <= 0f)
 					{
-						this.pressDownCD2 = 1f;
+						this.skillPressDownCD = 1f;
 						GameStatus.tryPlayerSkillInGroup(4, 2);
 					}
 					handled = true;
 				}
 				if (!handled && Input.mousePosition.x > 62f && Input.mousePosition.x < 478f && Input.mousePosition.y > 192f && Input.mousePosition.y < 288f)
 				{
-					this.pressDownCD2 -= Time.deltaTime;
-					if (this.pressDownCD2 <= 0f)
+					this.skillPressDownCD -= Time.deltaTime;
+					if (this.skillPressDownCD <= 0f)
 					{
-						this.pressDownCD2 = 1f;
+						this.skillPressDownCD = 1f;
 						GameStatus.tryPlayerSkillInGroup(5, 2);
 					}
 					handled = true;
 				}
 				if (!handled)
 				{
-					this.pressDownCD2 = 1f;
+					this.skillPressDownCD = 1f;
 				}
 			}
 			else if (Input.GetMouseButtonUp(0))
 			{
-				this.pressDownCD2 = 1f;
+				this.skillPressDownCD = 1f;
 				bool handled = false;
 				if (!handled && Input.mousePosition.x > 62f && Input.mousePosition.x < 478f && Input.mousePosition.y > 576f && Input.mousePosition.y < 672f)
 				{
@@ -1286,7 +1285,7 @@ public partial class Maingame : MonoBehaviour
 				{
 					for (int j = 1; j <= 5; j++)
 					{
-						if (Input.mousePosition.x >= 30f + (float)(j - 1) * 96f && Input.mousePosition.x <= 30f + (float)j * 96f)
+						if (Input.mousePosition.x >= TMConst.placingStartXPt + (j - 1) * TMConst.placingCellLength && Input.mousePosition.x <= TMConst.placingStartXPt + j * TMConst.placingCellLength)
 						{
 							col = j;
 							break;
@@ -1294,7 +1293,7 @@ public partial class Maingame : MonoBehaviour
 					}
 					for (int k = 1; k <= 9; k++)
 					{
-						if (Input.mousePosition.y >= (float)(k - 1) * 96f && Input.mousePosition.y <= (float)k * 96f)
+						if (Input.mousePosition.y >= TMConst.placingStartYPt + (k - 1) * TMConst.placingCellLength && Input.mousePosition.y <= TMConst.placingStartYPt + k * TMConst.placingCellLength)
 						{
 							row = 10 - k;
 							break;
@@ -1304,7 +1303,7 @@ public partial class Maingame : MonoBehaviour
 					{
 						GameStatus.currentRow = row;
 						GameStatus.currentCol = col;
-						if (GameStatus.hasBlock[row - 1, col - 1] > 5)
+						if (GameStatus.hasBlock[row - 1, col - 1] > (int)BlockInfo.blockType.purify)
 						{
 							if (GameStatus.blockList[GameStatus.getBlockId(row, col) - 1].OrderValue == 0)
 							{
@@ -1448,38 +1447,38 @@ public partial class Maingame : MonoBehaviour
 				bool handled = false;
 				if (!handled && Input.mousePosition.y > this.choosePad.transform.localPosition.y * 100f + this.screenMiddle.y + 144f - 192f && Input.mousePosition.y < this.choosePad.transform.localPosition.y * 100f + this.screenMiddle.y + 144f - 96f && Input.mousePosition.x > this.choosePad.transform.localPosition.x * 100f + this.screenMiddle.x - 240f + 96f && Input.mousePosition.x < this.choosePad.transform.localPosition.x * 100f + this.screenMiddle.x - 240f + 192f)
 				{
-					this.pressDownCD1 -= Time.deltaTime;
-					if (this.pressDownCD1 <= 0f)
+					this.choosePadPressDownCD -= Time.deltaTime;
+					if (this.choosePadPressDownCD <= 0f)
 					{
-						this.pressDownCD1 = 1f;
+						this.choosePadPressDownCD = 1f;
 						GameStatus.longPushJustUsed = true;
-						GameStatus.tryPutSigilMultiple(BlockInfo.blockType.attack, Mathf.Min(10, Mathf.Max(1, Mathf.FloorToInt((float)GameStatus.playerStatus.money / 27f / (float)GameStatus.playerStatus.TreeMultiple))));
+						GameStatus.tryPutSigilMultiple(BlockInfo.blockType.attack, Mathf.Min(10, Mathf.Max(1, Mathf.FloorToInt(GameStatus.playerStatus.money / 27f / GameStatus.playerStatus.TreeMultiple))));
 						GameStatus.exitSigilChoose();
 					}
 					handled = true;
 				}
 				if (!handled && Input.mousePosition.y > this.choosePad.transform.localPosition.y * 100f + this.screenMiddle.y + 144f - 192f && Input.mousePosition.y < this.choosePad.transform.localPosition.y * 100f + this.screenMiddle.y + 144f - 96f && Input.mousePosition.x > this.choosePad.transform.localPosition.x * 100f + this.screenMiddle.x - 240f + 192f && Input.mousePosition.x < this.choosePad.transform.localPosition.x * 100f + this.screenMiddle.x - 240f + 288f)
 				{
-					this.pressDownCD1 -= Time.deltaTime;
-					if (this.pressDownCD1 <= 0f)
+					this.choosePadPressDownCD -= Time.deltaTime;
+					if (this.choosePadPressDownCD <= 0f)
 					{
-						this.pressDownCD1 = 1f;
+						this.choosePadPressDownCD = 1f;
 						GameStatus.longPushJustUsed = true;
-						GameStatus.tryPutSigilMultiple(BlockInfo.blockType.suck, Mathf.Min(10, Mathf.Max(1, Mathf.FloorToInt((float)GameStatus.playerStatus.money / 27f / (float)GameStatus.playerStatus.TreeMultiple))));
+						GameStatus.tryPutSigilMultiple(BlockInfo.blockType.suck, Mathf.Min(10, Mathf.Max(1, Mathf.FloorToInt(GameStatus.playerStatus.money / 27f / GameStatus.playerStatus.TreeMultiple))));
 						GameStatus.exitSigilChoose();
 					}
 					handled = true;
 				}
 				if (!handled && Input.mousePosition.y > this.choosePad.transform.localPosition.y * 100f + this.screenMiddle.y + 144f - 192f && Input.mousePosition.y < this.choosePad.transform.localPosition.y * 100f + this.screenMiddle.y + 144f - 96f && Input.mousePosition.x > this.choosePad.transform.localPosition.x * 100f + this.screenMiddle.x - 240f + 288f && Input.mousePosition.x < this.choosePad.transform.localPosition.x * 100f + this.screenMiddle.x - 240f + 384f)
 				{
-					this.pressDownCD1 -= Time.deltaTime;
-					if (this.pressDownCD1 <= 0f)
+					this.choosePadPressDownCD -= Time.deltaTime;
+					if (this.choosePadPressDownCD <= 0f)
 					{
-						this.pressDownCD1 = 1f;
+						this.choosePadPressDownCD = 1f;
 						GameStatus.longPushJustUsed = true;
 						if (GameStatus.slotStatus.levelProgress >= GameStatus.sigilOpenStage[2])
 						{
-							GameStatus.tryPutSigilMultiple(BlockInfo.blockType.slow, Mathf.Min(5, Mathf.Max(1, Mathf.FloorToInt((float)GameStatus.playerStatus.money / 22f / (float)GameStatus.playerStatus.TreeMultiple))));
+							GameStatus.tryPutSigilMultiple(BlockInfo.blockType.slow, Mathf.Min(5, Mathf.Max(1, Mathf.FloorToInt(GameStatus.playerStatus.money / 22f / GameStatus.playerStatus.TreeMultiple))));
 							GameStatus.exitSigilChoose();
 						}
 						else
@@ -1491,14 +1490,14 @@ public partial class Maingame : MonoBehaviour
 				}
 				if (!handled && Input.mousePosition.y > this.choosePad.transform.localPosition.y * 100f + this.screenMiddle.y + 144f - 288f && Input.mousePosition.y < this.choosePad.transform.localPosition.y * 100f + this.screenMiddle.y + 144f - 192f && Input.mousePosition.x > this.choosePad.transform.localPosition.x * 100f + this.screenMiddle.x - 240f + 96f && Input.mousePosition.x < this.choosePad.transform.localPosition.x * 100f + this.screenMiddle.x - 240f + 192f)
 				{
-					this.pressDownCD1 -= Time.deltaTime;
-					if (this.pressDownCD1 <= 0f)
+					this.choosePadPressDownCD -= Time.deltaTime;
+					if (this.choosePadPressDownCD <= 0f)
 					{
-						this.pressDownCD1 = 1f;
+						this.choosePadPressDownCD = 1f;
 						GameStatus.longPushJustUsed = true;
 						if (GameStatus.slotStatus.levelProgress >= GameStatus.sigilOpenStage[3])
 						{
-							GameStatus.tryPutSigilMultiple(BlockInfo.blockType.gravity, Mathf.Min(5, Mathf.Max(1, Mathf.FloorToInt((float)GameStatus.playerStatus.money / 22f / (float)GameStatus.playerStatus.TreeMultiple))));
+							GameStatus.tryPutSigilMultiple(BlockInfo.blockType.gravity, Mathf.Min(5, Mathf.Max(1, Mathf.FloorToInt(GameStatus.playerStatus.money / 22f / GameStatus.playerStatus.TreeMultiple))));
 							GameStatus.exitSigilChoose();
 						}
 						else
@@ -1510,14 +1509,14 @@ public partial class Maingame : MonoBehaviour
 				}
 				if (!handled && Input.mousePosition.y > this.choosePad.transform.localPosition.y * 100f + this.screenMiddle.y + 144f - 288f && Input.mousePosition.y < this.choosePad.transform.localPosition.y * 100f + this.screenMiddle.y + 144f - 192f && Input.mousePosition.x > this.choosePad.transform.localPosition.x * 100f + this.screenMiddle.x - 240f + 192f && Input.mousePosition.x < this.choosePad.transform.localPosition.x * 100f + this.screenMiddle.x - 240f + 288f)
 				{
-					this.pressDownCD1 -= Time.deltaTime;
-					if (this.pressDownCD1 <= 0f)
+					this.choosePadPressDownCD -= Time.deltaTime;
+					if (this.choosePadPressDownCD <= 0f)
 					{
-						this.pressDownCD1 = 1f;
+						this.choosePadPressDownCD = 1f;
 						GameStatus.longPushJustUsed = true;
 						if (GameStatus.slotStatus.levelProgress >= GameStatus.sigilOpenStage[4])
 						{
-							GameStatus.tryPutSigilMultiple(BlockInfo.blockType.purify, Mathf.Min(3, Mathf.Max(1, Mathf.FloorToInt((float)GameStatus.playerStatus.money / 16f / (float)GameStatus.playerStatus.TreeMultiple))));
+							GameStatus.tryPutSigilMultiple(BlockInfo.blockType.purify, Mathf.Min(3, Mathf.Max(1, Mathf.FloorToInt(GameStatus.playerStatus.money / 16f / GameStatus.playerStatus.TreeMultiple))));
 							GameStatus.exitSigilChoose();
 						}
 						else
@@ -1529,7 +1528,7 @@ public partial class Maingame : MonoBehaviour
 				}
 				if (!handled)
 				{
-					this.pressDownCD1 = 1f;
+					this.choosePadPressDownCD = 1f;
 				}
 			}
 			else if (Input.GetMouseButtonUp(0))
@@ -1599,7 +1598,7 @@ public partial class Maingame : MonoBehaviour
 				}
 				if (!handled && Input.mousePosition.y > this.choosePad.transform.localPosition.y * 100f + this.screenMiddle.y + 144f - 288f && Input.mousePosition.y < this.choosePad.transform.localPosition.y * 100f + this.screenMiddle.y + 144f - 192f && Input.mousePosition.x > this.choosePad.transform.localPosition.x * 100f + this.screenMiddle.x - 240f + 288f && Input.mousePosition.x < this.choosePad.transform.localPosition.x * 100f + this.screenMiddle.x - 240f + 384f)
 				{
-					if (GameStatus.hasBlock[GameStatus.currentRow - 1, GameStatus.currentCol - 1] > 0 && GameStatus.hasBlock[GameStatus.currentRow - 1, GameStatus.currentCol - 1] <= 5)
+					if (GameStatus.hasBlock[GameStatus.currentRow - 1, GameStatus.currentCol - 1] > 0 && GameStatus.hasBlock[GameStatus.currentRow - 1, GameStatus.currentCol - 1] <= (int)BlockInfo.blockType.purify)
 					{
 						GameStatus.sellSigil();
 						GameStatus.checkGotRequestResource();
@@ -1874,9 +1873,7 @@ public partial class Maingame : MonoBehaviour
 					}
 					else
 					{
-						GameRecord gameRecord = GameRecordBank.recList[GameRecordBank.recList.Count - 1];
-						DateTime now = DateTime.Now;
-						gameRecord.date = now.ToString("yyyy/MM/dd HH:mm");
+						GameRecordBank.recList[GameRecordBank.recList.Count - 1].date = DateTime.Now.ToString("yyyy/MM/dd HH:mm");
 						GameStatus.prepareToDeleteCurrentTempRecord = false;
 						GameStatus.currentRecordPlayingId = GameRecordBank.recList.Count;
 						GameStatus.preLoadRecordInfo();
@@ -1914,22 +1911,20 @@ public partial class Maingame : MonoBehaviour
 					}
 					else
 					{
-						GameRecord gameRecord = GameRecordBank.recList[GameRecordBank.recList.Count - 1];
-						DateTime now = DateTime.Now;
-						gameRecord.date = now.ToString("yyyy/MM/dd HH:mm");
+						GameRecordBank.recList[GameRecordBank.recList.Count - 1].date = DateTime.Now.ToString("yyyy/MM/dd HH:mm");
 						GameStatus.prepareToDeleteCurrentTempRecord = false;
 						GameStatus.currentRecordPlayingId = GameRecordBank.recList.Count;
 						GameStatus.preLoadRecordInfo();
 						GameStatus.currentSceneState = GameStatus.sceneState.saveRecordOrNot;
 					}
 				}
-				else if (960f - Input.mousePosition.y >= 770f && 960f - Input.mousePosition.y <= 850f)
+				else if (TMConst.stdHeight - Input.mousePosition.y >= 770f && TMConst.stdHeight - Input.mousePosition.y <= 850f)
 				{
 					base.transform.localScale = new Vector3(1f, 1f, 1f);
 					this.myCamera.transform.localPosition = new Vector3(0f, 0f, -10f);
 					this.restartStage();
 				}
-				else if (960f - Input.mousePosition.y >= 670f && 960f - Input.mousePosition.y <= 750f && GameStatus.currentRestartCount >= 2)
+				else if (TMConst.stdHeight - Input.mousePosition.y >= 670f && TMConst.stdHeight - Input.mousePosition.y <= 750f && GameStatus.currentRestartCount >= 2)
 				{
 					base.transform.localScale = new Vector3(1f, 1f, 1f);
 					this.myCamera.transform.localPosition = new Vector3(0f, 0f, -10f);

@@ -24,8 +24,8 @@ public partial class Maingame : MonoBehaviour
     private IEnumerator loadOutsideRoutine;//正在读取商店文件的协程
     public GameObject mainCamera, myCamera;//游戏内画面和自己画面
     private GameObject[, ,] energyBall = new GameObject[512, 5, 2];//能量球
-    float pressDownCD1 = 1;
-    float pressDownCD2 = 1;
+    float choosePadPressDownCD = 1;
+    float skillPressDownCD = 1;
 
     //图标资产
     public GameObject day, night;
@@ -45,11 +45,11 @@ public partial class Maingame : MonoBehaviour
 
         if (SystemInfo.operatingSystemFamily == OperatingSystemFamily.Windows)
         {
-            Screen.SetResolution(54 * 10, 96 * 10, false);
+            Screen.SetResolution(TMConst.stdWidth, TMConst.stdHeight, false);
         }
         else
         {
-            Screen.SetResolution(54 * 10, 96 * 10, true);
+            Screen.SetResolution(TMConst.stdWidth, TMConst.stdHeight, true);
         }
 
 
@@ -119,11 +119,10 @@ public partial class Maingame : MonoBehaviour
         if (www != null && string.IsNullOrEmpty(www.error))
         {
             print("load outside success");
-            string str = string.Empty;
-            str = www.text;
+            string shopXml = www.text;
             try
             {
-                ShopBank.loadFromXml(str);
+                ShopBank.loadFromXml(shopXml);
                 print("1st success");
                 GameStatus.hasLoadShopFile = true;
                 GameStatus.currentSceneState = GameStatus.sceneState.vCoinShop;
@@ -134,7 +133,7 @@ public partial class Maingame : MonoBehaviour
                 GameStatus.printErrorInfoBullet(e.Message);
                 try
                 {
-                    ShopBank.loadFromXml(str.Remove(0, 1));
+                    ShopBank.loadFromXml(shopXml.Remove(0, 1));
                     print("2nd success");
                     GameStatus.hasLoadShopFile = true;
                     GameStatus.currentSceneState = GameStatus.sceneState.vCoinShop;
