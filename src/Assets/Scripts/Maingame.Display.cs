@@ -134,13 +134,13 @@ public partial class Maingame : MonoBehaviour
 		{
 			if(GameStatus.currentWeather == 1)
 			{
-				float theyOffset = Mathf.Sin((Time.time - dayStartTime) * (0.5f / GameStatus.moveCD) / 13.64f * 3.14f) * 8.0f;
-				weatherBackPic[0].transform.localPosition = new Vector3(-6.82f + (Time.time - dayStartTime) * (0.5f / GameStatus.moveCD),2f + theyOffset);
+				float yOffset = Mathf.Sin((Time.time - dayStartTime) * (0.5f / GameStatus.moveCD) / 13.64f * 3.14f) * 8.0f;
+				weatherBackPic[0].transform.localPosition = new Vector3(-6.82f + (Time.time - dayStartTime) * (0.5f / GameStatus.moveCD),2f + yOffset);
 			}	
 			else if(GameStatus.currentWeather == 2)
 			{
-				float theyOffset = Mathf.Sin((Time.time - dayStartTime) * (0.5f / GameStatus.moveCD) / 13.64f * 3.14f) * 8.0f;
-				weatherBackPic[1].transform.localPosition = new Vector3(-5.54f + (Time.time - dayStartTime) * (0.5f / GameStatus.moveCD),2f + theyOffset);
+				float yOffset = Mathf.Sin((Time.time - dayStartTime) * (0.5f / GameStatus.moveCD) / 13.64f * 3.14f) * 8.0f;
+				weatherBackPic[1].transform.localPosition = new Vector3(-5.54f + (Time.time - dayStartTime) * (0.5f / GameStatus.moveCD),2f + yOffset);
 			}
 			else if(GameStatus.currentWeather == 3)
 			{

@@ -18,7 +18,7 @@ public partial class Maingame : MonoBehaviour
             //提前执行暴晒的杀死指令，此时物块的当前生命值无法决定其最终是否被杀死，所以才放在这里
             for (int i = GameStatus.blockList.Count; i >= 1; i--)
             {
-                if ((int)GameStatus.blockList[i - 1].Type > 5)
+                if (GameStatus.blockList[i - 1].Type > BlockInfo.blockType.purify)
                 {
                     GameStatus.blockList[i - 1].getWeatherDamage();//调用对应格子的受天气影响掉血令
                 }
@@ -40,7 +40,7 @@ public partial class Maingame : MonoBehaviour
             //提前执行暴雨的杀死指令，此时物块的当前生命值无法决定其最终是否被杀死，所以才放在这里
             for (int i = GameStatus.blockList.Count; i >= 1; i--)
             {
-                if ((int)GameStatus.blockList[i - 1].Type > 5)
+                if (GameStatus.blockList[i - 1].Type > BlockInfo.blockType.purify)
                 {
                     GameStatus.blockList[i - 1].getWeatherDamage();//调用对应格子的受天气影响掉血令
                 }
@@ -76,14 +76,14 @@ public partial class Maingame : MonoBehaviour
     /// </summary>
     private void enemyAction()
     {
-        bool isToGameover = false;//是否跳转到失败场景
+        bool isRecordStepLost = false;//录像步骤是否缺失
         GameStatus.eventStr = string.Empty;
         GameStatus.eventLines = 0;
-        bool[] hasDideded = new bool[13];//13种物块类型是否已经分裂了
+        bool[] hasDivided = new bool[13];//13种物块类型是否已经分裂了
         bool[] hasCasted = new bool[13];//13种物块类型是否已经施放了技能
         for (int i = 1; i <= 13; i++)
         {
-            hasDideded[i - 1] = false;
+            hasDivided[i - 1] = false;
             hasCasted[i - 1] = false;
         }
 
@@ -202,14 +202,14 @@ public partial class Maingame : MonoBehaviour
                     }
                     if (GameStatus.currentRecordStepId > GameRecordBank.recList[GameStatus.currentRecordPlayingId - 1].recDayList[GameStatus.currentDay].recordStepList.Count)
                     {
-                        isToGameover = true;
+                        isRecordStepLost = true;
                         print("11111");
                         break;
                     }
                     if (GameRecordBank.recList[GameStatus.currentRecordPlayingId - 1].recDayList[GameStatus.currentDay].recordStepList[GameStatus.currentRecordStepId - 1].action
                         != GameRecordStep.actionType.getEnemy)
                     {
-                        isToGameover = true;
+                        isRecordStepLost = true;
                         print("day = " + GameStatus.currentDay + ",step=" + GameStatus.currentRecordStepId + ",action=" + GameRecordBank.recList[GameStatus.currentRecordPlayingId - 1].recDayList[GameStatus.currentDay].recordStepList[GameStatus.currentRecordStepId - 1].action);
                         break;
                     }
@@ -233,7 +233,7 @@ public partial class Maingame : MonoBehaviour
                     return;
                 }
 
-                if (hasDideded[(int)GameStatus.blockList[i - 1].Type - 1])
+                if (hasDivided[(int)GameStatus.blockList[i - 1].Type - 1])
                 {
                     continue;
                 }
@@ -241,11 +241,11 @@ public partial class Maingame : MonoBehaviour
                 GameStatus.eventStr += GameStatus.blockList[i - 1].Name + "分裂了……\n";
                 GameStatus.eventLines += 1;
 
-                hasDideded[(int)GameStatus.blockList[i - 1].Type - 1] = true;
+                hasDivided[(int)GameStatus.blockList[i - 1].Type - 1] = true;
             }
         }
 
-        if (isToGameover)
+        if (isRecordStepLost)
         {
             GameStatus.printErrorInfoBullet(GameStatus.errorMsgType.recordStepLost);
             quitRecord();
@@ -589,7 +589,7 @@ public partial class Maingame : MonoBehaviour
         {
             for (int i = GameStatus.blockList.Count; i >= 1; i--)
             {
-                if ((int)GameStatus.blockList[i - 1].Type > 5)
+                if (GameStatus.blockList[i - 1].Type > BlockInfo.blockType.purify)
                 {
                     GameStatus.blockList[i - 1].getSnowed();//调用对应格子的受雪天气影响中降低两个速度的代码
                 }
@@ -693,7 +693,7 @@ public partial class Maingame : MonoBehaviour
             transform.localScale = new Vector3(0.55f + 0.45f * CD, 0.55f + 0.45f * CD, 1f);
             day.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f - CD);
             night.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, CD);
-            myCamera.transform.localPosition = new Vector3(0f, 0.925f - CD * 0.925f, -10f);
+            myCamera.transform.localPosition = new Vector3(0f, TMConst.cameraFixY - CD * TMConst.cameraFixY, -10f);
             if (CD <= 0)
             {
                 cameraTransId = 0; //0表示无效果
@@ -705,7 +705,7 @@ public partial class Maingame : MonoBehaviour
             transform.localScale = new Vector3(1f - 0.45f * CD, 1f - 0.45f * CD, 1f);
             night.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f - CD);
             day.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, CD);
-            myCamera.transform.localPosition = new Vector3(0f, 0.925f * CD, -10f);
+            myCamera.transform.localPosition = new Vector3(0f, TMConst.cameraFixY * CD, -10f);
             if (CD <= 0)
             {
                 cameraTransId = 0; //0表示无效果

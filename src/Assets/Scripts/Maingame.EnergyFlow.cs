@@ -50,7 +50,7 @@ public partial class Maingame : MonoBehaviour
                             }
                             else
                             {
-                                if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 5) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 8)
+                                if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= (int)BlockInfo.blockType.purify) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == (int)BlockInfo.blockType.rock)
                                 {
                                     GameStatus.energyIsComplete[k - 1, j - 1, i - 1] = true;
                                     GameStatus.resourcesComplete[i - 1]++;
@@ -75,7 +75,7 @@ public partial class Maingame : MonoBehaviour
                             }
                             else
                             {
-                                if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 5) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 8)
+                                if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= (int)BlockInfo.blockType.purify) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == (int)BlockInfo.blockType.rock)
                                 {
                                     GameStatus.energyIsComplete[k - 1, j - 1, i - 1] = true;
                                     GameStatus.resourcesComplete[i - 1]++;
@@ -94,14 +94,14 @@ public partial class Maingame : MonoBehaviour
                                 Destroy(energyBall[k - 1, j - 1, i - 1]);
                                 continue;
                             }
-                            if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 8)
+                            if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == (int)BlockInfo.blockType.rock)
                             {
                                 GameStatus.energyIsComplete[k - 1, j - 1, i - 1] = true;
                                 GameStatus.resourcesComplete[i - 1]++;
                                 Destroy(energyBall[k - 1, j - 1, i - 1]);
                                 continue;
                             }
-                            if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row > 1 && i == 2 && (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 5))
+                            if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row > 1 && i == 2 && (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= (int)BlockInfo.blockType.purify))
                             {
                                 doubleDivide(k, j, i);
                             }
@@ -116,14 +116,14 @@ public partial class Maingame : MonoBehaviour
                                 Destroy(energyBall[k - 1, j - 1, i - 1]);
                                 continue;
                             }
-                            if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 8)
+                            if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == (int)BlockInfo.blockType.rock)
                             {
                                 GameStatus.energyIsComplete[k - 1, j - 1, i - 1] = true;
                                 GameStatus.resourcesComplete[i - 1]++;
                                 Destroy(energyBall[k - 1, j - 1, i - 1]);
                                 continue;
                             }
-                            if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row < 9 && i == 1 && (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 5))
+                            if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row < 9 && i == 1 && (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= (int)BlockInfo.blockType.purify))
                             {
                                 doubleDivide(k, j, i);
                             }
@@ -137,7 +137,7 @@ public partial class Maingame : MonoBehaviour
                                 {
                                     energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().direction = new Vector3(0, -0.96f, 0);
                                 }
-                                else if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 0 || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 5)
+                                else if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 0 || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > (int)BlockInfo.blockType.purify)
                                 {
                                     energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().direction = new Vector3(0, -0.96f, 0);
                                 }
@@ -149,18 +149,18 @@ public partial class Maingame : MonoBehaviour
                             {
                                 energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().direction = new Vector3(0, 0.96f, 0);
                             }
-                            else if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 0 || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 5)
+                            else if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 0 || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > (int)BlockInfo.blockType.purify)
                             {
                                 energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().direction = new Vector3(0, 0.96f, 0);
                             }
                         }
                         if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row == 0 && i == 1)
                         {
-                            if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 5) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 13)
+                            if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= (int)BlockInfo.blockType.purify) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == (int)BlockInfo.blockType.friend)
                             {
                                 GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] += GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1];
                             }
-                            else if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 9)//藤壶需要特殊处理
+                            else if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == (int)BlockInfo.blockType.fire)//藤壶需要特殊处理
                             {
                                 int robMultiple = GameStatus.blockList[GameStatus.getBlockId(1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col) - 1].RobMultiple;
                                 GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] -= GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1] * robMultiple;
@@ -168,11 +168,11 @@ public partial class Maingame : MonoBehaviour
                         }
                         else if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row == 10 && i == 2)
                         {
-                            if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 5) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 13)
+                            if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= (int)BlockInfo.blockType.purify) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == (int)BlockInfo.blockType.friend)
                             {
                                 GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] += GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1];
                             }
-                            else if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 10)
+                            else if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == (int)BlockInfo.blockType.water)
                             {
                                 int robMultiple = GameStatus.blockList[GameStatus.getBlockId(9, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col) - 1].RobMultiple;
                                 GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] -= GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1] * robMultiple;
@@ -182,11 +182,11 @@ public partial class Maingame : MonoBehaviour
                         {
                             if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row >= 2)
                             {
-                                if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 5) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 13)
+                                if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= (int)BlockInfo.blockType.purify) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == (int)BlockInfo.blockType.friend)
                                 {
                                     GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] += GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1];
                                 }
-                                else if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 9 && i == 1) || (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 10 && i == 2))//藤壶需要特殊处理
+                                else if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == (int)BlockInfo.blockType.fire && i == 1) || (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == (int)BlockInfo.blockType.water && i == 2))//藤壶需要特殊处理
                                 {
                                     int robMultiple = GameStatus.blockList[GameStatus.getBlockId(energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col) - 1].RobMultiple;
                                     GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 2, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] -= GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1] * robMultiple;
@@ -194,11 +194,11 @@ public partial class Maingame : MonoBehaviour
                             }
                             if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row <= 8)
                             {
-                                if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= 5) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 13)
+                                if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] <= (int)BlockInfo.blockType.purify) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == (int)BlockInfo.blockType.friend)
                                 {
                                     GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] += GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1];
                                 }
-                                else if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 9 && i == 1) || (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 10 && i == 2))//藤壶需要特殊处理
+                                else if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == (int)BlockInfo.blockType.fire && i == 1) || (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == (int)BlockInfo.blockType.water && i == 2))//藤壶需要特殊处理
                                 {
                                     int robMultiple = GameStatus.blockList[GameStatus.getBlockId(energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row + 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col) - 1].RobMultiple;
                                     GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] -= GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1] * robMultiple;
@@ -206,11 +206,11 @@ public partial class Maingame : MonoBehaviour
                             }
                             if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col >= 2)
                             {
-                                if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 2] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 2] <= 5) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 2] == 13)
+                                if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 2] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 2] <= (int)BlockInfo.blockType.purify) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 2] == (int)BlockInfo.blockType.friend)
                                 {
                                     GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 2, i - 1] += GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1];
                                 }
-                                else if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 2] == 9 && i == 1) || (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 2] == 10 && i == 2))//藤壶需要特殊处理
+                                else if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 2] == (int)BlockInfo.blockType.fire && i == 1) || (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 2] == (int)BlockInfo.blockType.water && i == 2))//藤壶需要特殊处理
                                 {
                                     int robMultiple = GameStatus.blockList[GameStatus.getBlockId(energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1) - 1].RobMultiple;
                                     GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 2, i - 1] -= GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1] * robMultiple;
@@ -218,22 +218,22 @@ public partial class Maingame : MonoBehaviour
                             }
                             if (energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col <= 4)
                             {
-                                if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col] <= 5) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col] == 13)
+                                if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col] > 0 && GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col] <= (int)BlockInfo.blockType.purify) || GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col] == (int)BlockInfo.blockType.friend)
                                 {
                                     GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col, i - 1] += GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1];
                                 }
-                                else if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col] == 9 && i == 1) || (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col] == 10 && i == 2))//藤壶需要特殊处理
+                                else if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col] == (int)BlockInfo.blockType.fire && i == 1) || (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col] == (int)BlockInfo.blockType.water && i == 2))//藤壶需要特殊处理
                                 {
                                     int robMultiple = GameStatus.blockList[GameStatus.getBlockId(energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col + 1) - 1].RobMultiple;
                                     GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col, i - 1] -= GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1] * robMultiple;
                                 }
                             }
 
-                            if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 13)
+                            if (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == (int)BlockInfo.blockType.friend)
                             {
                                 GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] += GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1];
                             }
-                            else if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 9 && i == 1) || (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == 10 && i == 2))//藤壶需要特殊处理
+                            else if ((GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == (int)BlockInfo.blockType.fire && i == 1) || (GameStatus.hasBlock[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1] == (int)BlockInfo.blockType.water && i == 2))//藤壶需要特殊处理
                             {
                                 int robMultiple = GameStatus.blockList[GameStatus.getBlockId(energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col) - 1].RobMultiple;
                                 GameStatus.resourceCollected[energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().row - 1, energyBall[k - 1, j - 1, i - 1].GetComponent<EnergyObject>().col - 1, i - 1] -= GameStatus.energyMultiple[i - 1, GameStatus.currentWeather - 1] * robMultiple;
@@ -276,8 +276,8 @@ public partial class Maingame : MonoBehaviour
                 }
             }
         }
-        GameStatus.playerStatus.money += Mathf.RoundToInt((float)GameStatus.playerStatus.resourceTodayNum[0] * GameStatus.playerStatus.TreeMultiple);
-        GameStatus.playerStatus.money += Mathf.RoundToInt((float)GameStatus.playerStatus.resourceTodayNum[1] * GameStatus.playerStatus.TreeMultiple);
+        GameStatus.playerStatus.money += Mathf.RoundToInt(GameStatus.playerStatus.resourceTodayNum[0] * GameStatus.playerStatus.TreeMultiple);
+        GameStatus.playerStatus.money += Mathf.RoundToInt(GameStatus.playerStatus.resourceTodayNum[1] * GameStatus.playerStatus.TreeMultiple);
         GameStatus.currentSceneState = GameStatus.sceneState.dayConclusionGetResources;
     }
 }

@@ -54,7 +54,7 @@ public partial class Maingame : MonoBehaviour
 
                         GameStatus.playSound(2);
 
-                        GameStatus.textBulletList.Add(new TextBullet("关卡进度已重置……", GameStatus.getBulletTextRect(11), new Color(0, 0, 0), (float)(80)));
+                        GameStatus.textBulletList.Add(new TextBullet("关卡进度已重置……", GameStatus.getBulletTextRect(11), new Color(0, 0, 0), 80f));
                     }
                 }
             }
@@ -103,7 +103,7 @@ public partial class Maingame : MonoBehaviour
                 if (Input.mousePosition.x >= 50 && Input.mousePosition.x <= 250)
                 {
                     GameStatus.textBulletList.Clear();
-                    GameStatus.textBulletList.Add(new TextBullet("【弹幕已清除】（不包括这条→_→）", GameStatus.getBulletTextRect(17), new Color(0, 0, 0), (float)(80)));
+                    GameStatus.textBulletList.Add(new TextBullet("【弹幕已清除】（不包括这条→_→）", GameStatus.getBulletTextRect(17), new Color(0, 0, 0), 80f));
                 }
             }
         }
@@ -160,7 +160,7 @@ public partial class Maingame : MonoBehaviour
                         ++GameStatus.currentRecordStepId;
                         break;
                     case GameRecordStep.actionType.reset://重置生命格
-                        GameStatus.textBulletList.Add(new TextBullet(authorName + "重置了生命格", GameStatus.getBulletTextRect(6 + authorName.Length), new Color(0, 0, 0), (float)(80)));
+                        GameStatus.textBulletList.Add(new TextBullet(authorName + "重置了生命格", GameStatus.getBulletTextRect(6 + authorName.Length), new Color(0, 0, 0), 80f));
                         resetCount = GameRecordBank.recList[GameStatus.currentRecordPlayingId - 1].recDayList[GameStatus.currentDay].recordStepList[a - 1].resetCount;
                         ++GameStatus.currentRecordStepId;
 
@@ -184,12 +184,12 @@ public partial class Maingame : MonoBehaviour
                         break;
                     case GameRecordStep.actionType.loadBoard://加载录像板子
                         bulletText = GameRecordBank.recList[GameStatus.currentRecordPlayingId - 1].recDayList[GameStatus.currentDay].recordStepList[a - 1].script;
-                        GameStatus.textBulletList.Add(new TextBullet(bulletText, GameStatus.getBulletTextRect(bulletText.Length), new Color(0, 0, 0), (float)(80)));
+                        GameStatus.textBulletList.Add(new TextBullet(bulletText, GameStatus.getBulletTextRect(bulletText.Length), new Color(0, 0, 0), 80f));
                         ++GameStatus.currentRecordStepId;
                         break;
                     case GameRecordStep.actionType.nextDay://进入第二天
                         bulletText = GameRecordBank.recList[GameStatus.currentRecordPlayingId - 1].recDayList[GameStatus.currentDay].recordStepList[a - 1].script;
-                        GameStatus.textBulletList.Add(new TextBullet(bulletText, GameStatus.getBulletTextRect(bulletText.Length), new Color(0, 0, 0), (float)(80)));
+                        GameStatus.textBulletList.Add(new TextBullet(bulletText, GameStatus.getBulletTextRect(bulletText.Length), new Color(0, 0, 0), 80f));
 
                         dayFlowInit();
                         cameraTransId = 1; CD = 1;
@@ -213,12 +213,12 @@ public partial class Maingame : MonoBehaviour
                         break;
                     case GameRecordStep.actionType.storyScript://触发剧情
                         bulletText = GameRecordBank.recList[GameStatus.currentRecordPlayingId - 1].recDayList[GameStatus.currentDay].recordStepList[a - 1].script;
-                        GameStatus.textBulletList.Add(new TextBullet(bulletText, GameStatus.getBulletTextRect(bulletText.Length), new Color(0, 0, 0), (float)(80)));
+                        GameStatus.textBulletList.Add(new TextBullet(bulletText, GameStatus.getBulletTextRect(bulletText.Length), new Color(0, 0, 0), 80f));
                         ++GameStatus.currentRecordStepId;
                         break;
                     case GameRecordStep.actionType.skillInOrder://设置梦境技能
                         bulletText = GameRecordBank.recList[GameStatus.currentRecordPlayingId - 1].recDayList[GameStatus.currentDay].recordStepList[a - 1].script;
-                        GameStatus.textBulletList.Add(new TextBullet(bulletText, GameStatus.getBulletTextRect(bulletText.Length), new Color(0, 0, 0), (float)(80)));
+                        GameStatus.textBulletList.Add(new TextBullet(bulletText, GameStatus.getBulletTextRect(bulletText.Length), new Color(0, 0, 0), 80f));
                         ++GameStatus.currentRecordStepId;
                         break;
                     case GameRecordStep.actionType.buyMysEvent://购买神秘事件
@@ -286,7 +286,7 @@ public partial class Maingame : MonoBehaviour
             if (GameRecordBank.trueCount == GameRecordBank.maxCount)//仓库满了则录像无效
             {
                 GameStatus.playSound(2);
-                GameStatus.textBulletList.Add(new TextBullet("【录像仓库已达上限！此局录像将无法保存！】", GameStatus.getBulletTextRect(21), new Color(0, 0, 0), (float)(80)));
+                GameStatus.textBulletList.Add(new TextBullet("【录像仓库已达上限！此局录像将无法保存！】", GameStatus.getBulletTextRect(21), new Color(0, 0, 0), 80f));
             }
 
             GameStatus.currentStage = stageId;
@@ -430,20 +430,20 @@ public partial class Maingame : MonoBehaviour
                     energyBall[0, i - 1, k - 1].GetComponent<EnergyObject>().direction = new Vector3(0, 0.96f, 0);
                 }//取相反数
                 //资助材料时及时增加
-                if (k == 1 && (GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] > 0 && GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] <= ((int)BlockInfo.blockType.purify) || GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] == 13)
-                     || k == 2 && (GameStatus.hasBlock[8, GameStatus.flowStartCol[i - 1] - 1] > 0 && GameStatus.hasBlock[8, GameStatus.flowStartCol[i - 1] - 1] <= ((int)BlockInfo.blockType.purify) || GameStatus.hasBlock[8, GameStatus.flowStartCol[i - 1] - 1] == 13))
+                if (k == 1 && (GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] > 0 && GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] <= ((int)BlockInfo.blockType.purify) || GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] == (int)BlockInfo.blockType.friend)
+                     || k == 2 && (GameStatus.hasBlock[8, GameStatus.flowStartCol[i - 1] - 1] > 0 && GameStatus.hasBlock[8, GameStatus.flowStartCol[i - 1] - 1] <= ((int)BlockInfo.blockType.purify) || GameStatus.hasBlock[8, GameStatus.flowStartCol[i - 1] - 1] == (int)BlockInfo.blockType.friend))
                 {
                     GameStatus.resourceCollected[8 * (k - 1), GameStatus.flowStartCol[i - 1] - 1, k - 1] += GameStatus.energyMultiple[k - 1, (GameStatus.currentWeather - 1)];
                 }//资助类，采集对应方块图示
                 else if (k == 1 && GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] == ((int)BlockInfo.blockType.fire))
                 {
-                    int blockId = GameStatus.blockList[GameStatus.getBlockId(1, GameStatus.flowStartCol[i - 1]) - 1].RobMultiple;
-                    GameStatus.resourceCollected[0, GameStatus.flowStartCol[i - 1] - 1, 0] -= GameStatus.energyMultiple[k - 1, GameStatus.currentWeather - 1] * blockId;
+                    int robMultiple = GameStatus.blockList[GameStatus.getBlockId(1, GameStatus.flowStartCol[i - 1]) - 1].RobMultiple;
+                    GameStatus.resourceCollected[0, GameStatus.flowStartCol[i - 1] - 1, 0] -= GameStatus.energyMultiple[k - 1, GameStatus.currentWeather - 1] * robMultiple;
                 }//掠夺类，消耗对应方块图示
                 else if (k == 2 && GameStatus.hasBlock[8, GameStatus.flowStartCol[i - 1] - 1] == ((int)BlockInfo.blockType.water))
                 {
-                    int blockId = GameStatus.blockList[GameStatus.getBlockId(9, GameStatus.flowStartCol[i - 1]) - 1].RobMultiple;
-                    GameStatus.resourceCollected[8, GameStatus.flowStartCol[i - 1] - 1, 1] -= GameStatus.energyMultiple[k - 1, GameStatus.currentWeather - 1] * blockId;
+                    int robMultiple = GameStatus.blockList[GameStatus.getBlockId(9, GameStatus.flowStartCol[i - 1]) - 1].RobMultiple;
+                    GameStatus.resourceCollected[8, GameStatus.flowStartCol[i - 1] - 1, 1] -= GameStatus.energyMultiple[k - 1, GameStatus.currentWeather - 1] * robMultiple;
                 }//取用类，收集对应方块图示
 
                 if (k == 1 && GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] > 0 && GameStatus.hasBlock[0, GameStatus.flowStartCol[i - 1] - 1] <= ((int)BlockInfo.blockType.purify))
