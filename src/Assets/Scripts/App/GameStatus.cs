@@ -476,7 +476,7 @@ public static class GameStatus {
 
 	public static void sellSigil() {
 		int id = getBlockId(currentRow, currentCol);
-		if(id == 0 || (int)blockList[id-1].Type > 5) {
+		if(id == 0 || blockList[id-1].Type > BlockInfo.blockType.purify) {
 			return;
 		}
 		BlockInfo block = blockList[id-1];
@@ -489,7 +489,7 @@ public static class GameStatus {
 	public static void resetSigil() {
 		List<Vector2> lifeBlocks = new List<Vector2>();
 		for(int i = 1; i <= blockList.Count; i++) {
-			if((int)blockList[i-1].Type <= 5) {
+			if(blockList[i-1].Type <= BlockInfo.blockType.purify) {
 				lifeBlocks.Add(blockList[i-1].CenterPosition);
 			}
 		}
@@ -555,14 +555,14 @@ public static class GameStatus {
 		if(byArea) {
 			for(int i = 0; i < 9; i++) {
 				for(int j = 0; j < 5; j++) {
-					if(hasBlock[i, j] > 0 && hasBlock[i, j] <= 5) {
+					if(hasBlock[i, j] > 0 && hasBlock[i, j] <= (int)BlockInfo.blockType.purify) {
 						count++;
 					}
 				}
 			}
 		} else {
 			for(int i = 1; i <= blockList.Count; i++) {
-				if((int)blockList[i-1].Type <= 5) {
+				if(blockList[i-1].Type <= BlockInfo.blockType.purify) {
 					count++;
 				}
 			}
@@ -573,7 +573,7 @@ public static class GameStatus {
 	public static int getEnemyBlockCount(bool includeFriend) {
 		int count = 0;
 		for(int i = 1; i <= blockList.Count; i++) {
-			if((int)blockList[i-1].Type > 5 && (includeFriend || blockList[i-1].Type != BlockInfo.blockType.friend)) {
+			if(blockList[i-1].Type > BlockInfo.blockType.purify && (includeFriend || blockList[i-1].Type != BlockInfo.blockType.friend)) {
 				count++;
 			}
 		}
@@ -740,7 +740,7 @@ public static class GameStatus {
 			targets.AddRange(orderBlockIdList);
 		} else {
 			for(int i = 1; i <= blockList.Count; i++) {
-				if((int)blockList[i-1].Type > 5 && blockList[i-1].Type != BlockInfo.blockType.friend) {
+				if(blockList[i-1].Type > BlockInfo.blockType.purify && blockList[i-1].Type != BlockInfo.blockType.friend) {
 					targets.Add(blockList[i-1].Uid);
 				}
 			}
@@ -806,7 +806,7 @@ public static class GameStatus {
 		List<BlockInfo> order = new List<BlockInfo>();
 		for(int i = 1; i <= blockList.Count; i++) {
 			blockList[i-1].OrderValue = 0;
-			if((int)blockList[i-1].Type > 5 && blockList[i-1].Type != BlockInfo.blockType.friend
+			if(blockList[i-1].Type > BlockInfo.blockType.purify && blockList[i-1].Type != BlockInfo.blockType.friend
 			   && (enemyType == 0 || enemyTypeList.Count < 2 || blockList[i-1].Type == enemyTypeList[enemyType-1])) {
 				order.Add(blockList[i-1]);
 			}
@@ -851,7 +851,7 @@ public static class GameStatus {
 	public static void startEnemyInfoList() {
 		enemyInfoList.Clear();
 		for(int i = 1; i <= blockList.Count; i++) {
-			if((int)blockList[i-1].Type > 5 && blockList[i-1].Type != BlockInfo.blockType.friend) {
+			if(blockList[i-1].Type > BlockInfo.blockType.purify && blockList[i-1].Type != BlockInfo.blockType.friend) {
 				enemyInfoList.Add(i);
 			}
 		}
@@ -902,7 +902,7 @@ public static class GameStatus {
 			}
 			if(e == 4 && !isInRecordPlayingMode) {	// 回放时当晚的雪天已经冻住了病怪
 				for(int i = blockList.Count; i >= 1; i--) {
-					if((int)blockList[i-1].Type > 5) {
+					if(blockList[i-1].Type > BlockInfo.blockType.purify) {
 						blockList[i-1].getSnowed();
 					}
 				}

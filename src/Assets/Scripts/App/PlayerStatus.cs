@@ -106,7 +106,7 @@ public class PlayerStatus {
 		get { return resourceTodayNum[0]+resourceTodayNum[1];}
 	}
 	public int TotalTodayMultiple{
-		get { return Mathf.RoundToInt((float)TotalTodaySingle*TreeMultiple);}
+		get { return Mathf.RoundToInt(TotalTodaySingle*TreeMultiple);}
 	}
 	public int YesterdayMoney{
 		get { return money-TotalTodayMultiple;}	

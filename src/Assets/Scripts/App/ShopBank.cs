@@ -107,7 +107,7 @@ public class ShopBank  {
 
 
 	// shop购买状态及运营
-	public static bool[] hasBoughtItem=new bool[20]; 
+	public static bool[] hasBoughtItem=new bool[itemCount]; 
 	
 	public static string shopBoughtStateXmlString {
 		get{

@@ -203,7 +203,7 @@ public class BlockInfo {
 		hp = Mathf.RoundToInt(hpmax*hpPct);
 		uid = GameStatus.currentBlockUid;
 		GameStatus.currentBlockUid++;
-		centerPosition = new Vector2((float)GameStatus.currentCol,(float)GameStatus.currentRow);
+		centerPosition = new Vector2(GameStatus.currentCol,GameStatus.currentRow);
 		currentDivideBar = 0;
 		currentSkillBar = 0;
 		hasBeenAttacked = false;
@@ -1079,8 +1079,8 @@ public class BlockInfo {
 		#endregion
 		if((int)type>(int)blockType.purify)
 		{// 如果敌方方块被移除则会额外发生以下行为。
-			string str = string.Empty;
-			string str2 = string.Empty;
+			string levelUpStr = string.Empty;
+			string bossRewardStr = string.Empty;
 			int treeBefore = GameStatus.playerStatus.TreeLevel;
 			if(treeBefore<=99)
 			{
@@ -1089,8 +1089,8 @@ public class BlockInfo {
 				{
 					GameStatus.playerStatus.addTreeExp(ContainExp*4);
 					GameStatus.playerStatus.money += ContainExp*50;
-					str2 += "成功击杀了无尽模式下的BOSS，获得经验奖励：" + ContainExp*5 + "，资源奖励：" + ContainExp*50;
-					GameStatus.textBulletList.Add(new TextBullet(str2,GameStatus.getBulletTextRect(str2.Length),new Color(0,0,0),80f));
+					bossRewardStr += "成功击杀了无尽模式下的BOSS，获得经验奖励：" + ContainExp*5 + "，资源奖励：" + ContainExp*50;
+					GameStatus.textBulletList.Add(new TextBullet(bossRewardStr,GameStatus.getBulletTextRect(bossRewardStr.Length),new Color(0,0,0),80f));
 				}
 			}
 			else
@@ -1098,14 +1098,14 @@ public class BlockInfo {
 				if(MapBank.myMap.stageList[GameStatus.currentStage-1].isEndlessMode&&isBoss)
 				{
 					GameStatus.playerStatus.money += ContainExp*50;
-					str2 += "成功击杀了无尽模式下的BOSS，获得资源奖励：" + ContainExp*50;
-					GameStatus.textBulletList.Add(new TextBullet(str2,GameStatus.getBulletTextRect(str2.Length),new Color(0,0,0),80f));
+					bossRewardStr += "成功击杀了无尽模式下的BOSS，获得资源奖励：" + ContainExp*50;
+					GameStatus.textBulletList.Add(new TextBullet(bossRewardStr,GameStatus.getBulletTextRect(bossRewardStr.Length),new Color(0,0,0),80f));
 				}
 			}
 			if(treeBefore<GameStatus.playerStatus.TreeLevel)
 			{// 大树升级的情况。
-				str += "大树等级升到了" + GameStatus.playerStatus.TreeLevel + "级";
-				GameStatus.textBulletList.Add(new TextBullet(str,GameStatus.getBulletTextRect(str.Length),new Color(0,0,0),80f));
+				levelUpStr += "大树等级升到了" + GameStatus.playerStatus.TreeLevel + "级";
+				GameStatus.textBulletList.Add(new TextBullet(levelUpStr,GameStatus.getBulletTextRect(levelUpStr.Length),new Color(0,0,0),80f));
 			}
 		}
 		GameStatus.isToRemoveCell[siteRow-1,siteCol-1,(int)type-1] = true;// 更新方块信息。

@@ -46,7 +46,7 @@ public class BlockLayout
         totalCost = 0;
         for(int i=1;i<=GameStatus.blockList.Count;i++)
         {
-            if((int)GameStatus.blockList[i-1].Type<=5)
+            if(GameStatus.blockList[i-1].Type<=BlockInfo.blockType.purify)
             {
                 typeList[count] = GameStatus.blockList[i-1].Type;
                 rowList[count] = Mathf.RoundToInt(GameStatus.blockList[i-1].CenterPosition.y);

@@ -27,14 +27,14 @@ public class GameRecordStep
         this.action = a1;
         this.script = str1;
     }
-    public GameRecordStep(float t1, actionType a1, int x)
+    public GameRecordStep(float t1, actionType a1, int value1)
     {
         this.actionTime = t1;
         this.action = a1;
         if(a1 == actionType.buyMysEvent)
-            this.eventId = x;
+            this.eventId = value1;
         else if(a1 == actionType.reset)
-            this.resetCount = x;
+            this.resetCount = value1;
     }
     public GameRecordStep(float t1, actionType a1, Vector2 p1)
     {
