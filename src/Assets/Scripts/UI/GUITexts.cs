@@ -170,11 +170,11 @@ public class GUITexts : MonoBehaviour {
 
 		//天气蒙版-晴天
 		for(int i=1;i<=6;i++){
-			weatherMuskTex[i-1] =  new Texture2D(540, 960);
+			weatherMuskTex[i-1] =  new Texture2D(TMConst.stdWidth, TMConst.stdHeight);
 		}
 
-		for(int i=0;i<540;i++){
-			for(int j=0;j<960;j++){
+		for(int i=0;i<TMConst.stdWidth;i++){
+			for(int j=0;j<TMConst.stdHeight;j++){
 				weatherMuskTex[0].SetPixel(i,j,new Color(1f,1f,0f,0.5f));
 				weatherMuskTex[1].SetPixel(i,j,new Color(1f,1f,0f,0.1f));
 				weatherMuskTex[2].SetPixel(i,j,new Color(1f,1f,0f,0.0f));
@@ -772,7 +772,7 @@ public class GUITexts : MonoBehaviour {
 			GUI.Label(new Rect(120, 180,0,0),"物品", fontstyleInfo);
 			GUI.Label(new Rect(370, 180,0,0),"价格", fontstyleInfo);
 			for(int i=(GameStatus.currentVCoinShopPage-1)*7+1;i<=Mathf.Min((GameStatus.currentVCoinShopPage-1)*7+7,
-			                                                              20);i++){
+			                                                              ShopBank.itemCount);i++){
 				GUI.Label(new Rect(30, 170+((i-1)%7+1)*80,0,0),ShopBank.itemName[i-1], fontstyleInfo);
 				GUI.Label(new Rect(380, 170+((i-1)%7+1)*80,0,0),ShopBank.itemPrice[i-1].ToString(), fontstyleInfo);
 				if(ShopBank.hasBoughtItem[i-1]){
@@ -1664,7 +1664,7 @@ public class GUITexts : MonoBehaviour {
 		
 		//大树等级
 		if(GameStatus.playerStatus.TreeLevel <= 99){
-			GUI.DrawTexture(new Rect(0,0,(float)GameStatus.playerStatus.CurrentTreeLevelExp/GameStatus.playerStatus.expNeededToLevelUp(GameStatus.playerStatus.TreeLevel)*540,10),treeExpBar);
+			GUI.DrawTexture(new Rect(0,0,(float)GameStatus.playerStatus.CurrentTreeLevelExp/GameStatus.playerStatus.expNeededToLevelUp(GameStatus.playerStatus.TreeLevel)*TMConst.stdWidth,10),treeExpBar);
 		}
 	}
 	
@@ -1702,7 +1702,7 @@ public class GUITexts : MonoBehaviour {
 
 		
 		for(int i=1;i<=GameStatus.blockList.Count;i++){
-			if((int)GameStatus.blockList[i-1].Type>5){
+			if(GameStatus.blockList[i-1].Type>BlockInfo.blockType.purify){
 				string signAS = string.Empty;//分裂是否临界
 				string signTK = string.Empty;//技能是否临界
 				
@@ -1909,7 +1909,7 @@ public class GUITexts : MonoBehaviour {
 				GUI.Label(infoTKRect, "（无主动技能）", fontstyleInfo);
 			}
 		}else if(GameStatus.blockList[GameStatus.currentChoiceBlockId-1].SkillSpd==100){
-			if(typeId == 13){
+			if(typeId == (int)BlockInfo.blockType.friend){
 				GUI.Label(infoTKRect, "（每回合都变异）", fontstyleInfo);
 				
 				if(GameStatus.blockList[GameStatus.currentChoiceBlockId-1].CurrentSkillBar>0){
@@ -1931,7 +1931,7 @@ public class GUITexts : MonoBehaviour {
 				
 			}
 		}else{
-			if(typeId == 13){
+			if(typeId == (int)BlockInfo.blockType.friend){
 				GUI.Label(infoTKRect, "变异速度："
 				          + GameStatus.blockList[GameStatus.currentChoiceBlockId-1].SkillSpd, fontstyleInfo);
 				//技能进度
@@ -2372,11 +2372,11 @@ public class GUITexts : MonoBehaviour {
 		//界面
 		for(int i = 1;i<=9;i++){
 			//布局背景
-			GUI.DrawTexture(new Rect(55+(i-1)%3*160,100+Mathf.FloorToInt((float)((i-1)/3))*285+50, 110, 190),
+			GUI.DrawTexture(new Rect(55+(i-1)%3*160,100+Mathf.FloorToInt((i-1)/3)*285+50, 110, 190),
 			                frameOfLayout);
 			//画面
 			if(GameStatus.myLayouts[i-1].Count>0){
-				GUI.DrawTexture(new Rect(60+(i-1)%3*160,105+Mathf.FloorToInt((float)((i-1)/3))*285+50, 100, 180),
+				GUI.DrawTexture(new Rect(60+(i-1)%3*160,105+Mathf.FloorToInt((i-1)/3)*285+50, 100, 180),
 				                GameStatus.myLayouts[i-1].BriefTex);
 			}
 		}
@@ -2403,19 +2403,19 @@ public class GUITexts : MonoBehaviour {
 			if(GameStatus.currentWeather == 4){	//多云3个 暴晒1个 下雨3个 暴雨10个 雪天5个
 				rainDelay ++;
 				if(rainDelay >= 2){
-					GameStatus.weatherBulletList.Add(new WeatherEffectBullet(1,new Rect(UnityEngine.Random.Range(0,540),
+					GameStatus.weatherBulletList.Add(new WeatherEffectBullet(1,new Rect(UnityEngine.Random.Range(0,TMConst.stdWidth),
 					                                                                    0,10,10),
 					                                                         0.2f,200f));
 					rainDelay = 0;
 				}
 			}else if(GameStatus.currentWeather == 5){
-				GameStatus.weatherBulletList.Add(new WeatherEffectBullet(1,new Rect(UnityEngine.Random.Range(0,540),
+				GameStatus.weatherBulletList.Add(new WeatherEffectBullet(1,new Rect(UnityEngine.Random.Range(0,TMConst.stdWidth),
 				                                                                    0,10,10),
 				                                                         0.2f,200f));
-				GameStatus.weatherBulletList.Add(new WeatherEffectBullet(1,new Rect(UnityEngine.Random.Range(0,540),
+				GameStatus.weatherBulletList.Add(new WeatherEffectBullet(1,new Rect(UnityEngine.Random.Range(0,TMConst.stdWidth),
 				                                                                    0,10,10),
 				                                                         0.2f,200f));
-				GameStatus.weatherBulletList.Add(new WeatherEffectBullet(1,new Rect(UnityEngine.Random.Range(0,540),
+				GameStatus.weatherBulletList.Add(new WeatherEffectBullet(1,new Rect(UnityEngine.Random.Range(0,TMConst.stdWidth),
 				                                                                    0,10,10),
 				                                                         0.2f,200f));
 			}else if(GameStatus.currentWeather == 6){
@@ -2423,7 +2423,7 @@ public class GUITexts : MonoBehaviour {
 				if(snowDelay >= 10){
 					int pixelLength = UnityEngine.Random.Range(16,48);
 					
-					GameStatus.weatherBulletList.Add(new WeatherEffectBullet(2,new Rect(UnityEngine.Random.Range(0,540),
+					GameStatus.weatherBulletList.Add(new WeatherEffectBullet(2,new Rect(UnityEngine.Random.Range(0,TMConst.stdWidth),
 					                                                                    -64,pixelLength,pixelLength),
 					                                                         0f,40f));
 					snowDelay = 0;
@@ -2433,7 +2433,7 @@ public class GUITexts : MonoBehaviour {
 		
 		if(GameStatus.weatherBulletList.Count>0){
 			for(int i=GameStatus.weatherBulletList.Count;i>=1;i--){
-				if(GameStatus.weatherBulletList[i-1].position.y>960){
+				if(GameStatus.weatherBulletList[i-1].position.y>TMConst.stdHeight){
 					GameStatus.weatherBulletList.RemoveAt(i-1);
 				}else{
 					if(isNewFrame){
@@ -2449,7 +2449,7 @@ public class GUITexts : MonoBehaviour {
 	}
 
 	private void showWeatherFrontMusk(){
-		GUI.DrawTexture(new Rect(0, 0, 540, 960),
+		GUI.DrawTexture(new Rect(0, 0, TMConst.stdWidth, TMConst.stdHeight),
 		                weatherMuskTex[GameStatus.currentWeather-1]);
 	}
 
