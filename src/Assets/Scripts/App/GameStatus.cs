@@ -344,7 +344,7 @@ public static class GameStatus {
 	}
 
 	public static Rect getBulletTextRect(int len) {
-		return new Rect(540f, (float)Random.Range(100, 860 - textBulletSize), (float)(len * textBulletSize), (float)textBulletSize);
+		return new Rect(TMConst.stdWidth, Random.Range(100, 860 - textBulletSize), len * textBulletSize, textBulletSize);
 	}
 
 	public static void printErrorInfoBullet(errorMsgType t) {
