@@ -144,7 +144,7 @@ public class BlockInfo {
 		}
 	}
 
-	#region 方法※
+	#region 方法
 	public static void generateNumberTable()
 	{// 用于生成等级相关属性的表。
 		expByLevelTable[0] = 2;// 1级时经验值为2。
@@ -733,7 +733,7 @@ public class BlockInfo {
 		hpmax = hpMaxByLevelTable[level-1,(int)type-1];// 此处调用的是hpMaxByLevelTable数组。
 	}
 
-	#region 中式攻击方块相关的方法
+	#region 杀菌攻击方块相关的方法
 	public void getAttackDamge(int skillLevel)
 	{// 攻击方块被杀菌类技能攻击了，参数用来确定技能的等级。
 		int damge=0;// 记录受到伤害的值。
@@ -769,7 +769,7 @@ public class BlockInfo {
 	}
 	#endregion
 
-	#region 油性攻击方块相关的方法
+	#region 吸能攻击方块相关的方法
 	public void getSucked(int skillLevel)
 	{// 攻击方块被吸能类技能攻击了。
 		string str = string.Empty;
@@ -792,7 +792,7 @@ public class BlockInfo {
 	}
 	#endregion
 	
-	#region 盐性攻击方块相关的方法
+	#region 减速攻击方块相关的方法
 	public void getSlowed(int skillLevel)
 	{// 攻击方块被减速类技能攻击了。
 		slowedLevel = skillLevel;
@@ -817,7 +817,7 @@ public class BlockInfo {
 	}
 	#endregion
 
-	#region 绝症攻击方块相关的方法
+	#region 绝境杀攻击方块相关的方法
 	public void getGravity(int skillLevel,int leftCellCount)
 	{// 攻击方块被绝境杀类技能攻击了。
 		int damge=0;// 记录受到伤害的值。
@@ -881,7 +881,7 @@ public class BlockInfo {
 	}
 	#endregion
 
-	#region 圣病攻击方块相关的方法
+	#region 友化攻击方块相关的方法
 	public void getPurify(int skillLevel)
 	{// 攻击方块被友化类技能攻击了。
 		if(canBePurify(skillLevel))
