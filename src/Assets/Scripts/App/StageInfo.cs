@@ -2,7 +2,7 @@ using UnityEngine;
 
 using System.Xml;
 
-// state model
+// stage model
 public class StageInfo  {
 	public string title;
 	public string[] desc=new string[3];

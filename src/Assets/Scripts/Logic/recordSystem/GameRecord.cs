@@ -153,7 +153,7 @@ public class GameRecord {
 			int dayCount;
 			int stepCount;
 			float timeStamp = 0;
-			int time = 0;
+			int sec = 0;
 			int min = 0;
 			int hour = 0;
 			float diffTime = 0;
@@ -168,23 +168,23 @@ public class GameRecord {
 
 			diffTime = Mathf.FloorToInt((timeStamp - Mathf.FloorToInt(timeStamp)) * 100) / 100.0f;
 
-			time = Mathf.FloorToInt(timeStamp) % 60;
+			sec = Mathf.FloorToInt(timeStamp) % 60;
 			min = Mathf.FloorToInt(timeStamp) / 60;
 			hour = Mathf.FloorToInt(timeStamp) / 3600;
 
 			if (hour > 0){
-				return hour + ":" + (min % 60) + "'" + time + "''";
+				return hour + ":" + (min % 60) + "'" + sec + "''";
 			} else {
 				if (min > 0) {
 					if (diffTime == 0)
-						return min + "'" + time + "''";
+						return min + "'" + sec + "''";
 					else
-						return min + "'" + time + "''" + diffTime.ToString().Remove(0,2);
+						return min + "'" + sec + "''" + diffTime.ToString().Remove(0,2);
 				}else{
 					if (diffTime == 0)
-						return time + "''";
+						return sec + "''";
 					else
-						return time + "''" + diffTime.ToString().Remove(0,2);
+						return sec + "''" + diffTime.ToString().Remove(0,2);
 				}
 			}
 
